@@ -6,7 +6,6 @@ using System.Linq;
 using RConnect.Definitions;
 using RConnect.Definitions.Enums;
 using RConnect.Definitions.Lohn;
-using Addison.Business.Lohn;
 using Addison.Business.Lohn.Basis;
 using Addison.Configuration;
 using System.Text;

@@ -1,11 +1,6 @@
-using Addison.Business;
-using Addison.Business.Job.TimeJob;
-using Addison.Business.Lohn;
 using Addison.Configuration;
-using Addison.Data;
 using RConnect.Definitions;
 using RConnect.Definitions.Lohn;
-using RConnect.eUBP.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,0 +1,71 @@
+// Stand-in for the payroll host library (RConnect/Addison): not the vendor's code.
+// The payroll database is an XML file; every value that the stand-in hands back is read from it.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace RConnect.Definitions
+{
+	/// <summary>Die Lohn-Datenbank (XML-Datei) des Stand-ins.</summary>
+	internal class Datenbank
+	{
+		internal static readonly CultureInfo Kultur = new CultureInfo("de-DE");
+
+		internal string Pfad { get; }
+		internal XDocument Dokument { get; }
+
+		internal Datenbank(string pfad)
+		{
+			Pfad = Path.GetFullPath(pfad);
+			Dokument = XDocument.Load(Pfad);
+		}
+
+		internal string Ordner => Path.GetDirectoryName(Pfad);
+
+		internal void Speichern() => Dokument.Save(Pfad);
+
+		internal IEnumerable<XElement> Elemente(string name) => Dokument.Root.Elements(name);
+	}
+
+	/// <summary>Ein Eintrag der Datenbank: Werte stehen als Attribut oder als &lt;Wert Name="…"&gt;-Kind.</summary>
+	internal class Knoten : IDisposable
+	{
+		internal Datenbank Db { get; }
+		internal XElement Element { get; }
+
+		internal Knoten(Datenbank db, XElement element)
+		{
+			Db = db;
+			Element = element;
+		}
+
+		internal IEnumerable<string> Werte(string name) =>
+			Element.Attributes().Where(a => a.Name.LocalName == name).Select(a => a.Value)
+				.Concat(Element.Elements("Wert").Where(w => (string)w.Attribute("Name") == name).Select(w => w.Value));
+
+		internal string Text(string name) => Werte(name).FirstOrDefault() ?? string.Empty;
+
+		internal List<string> Liste(string name) => Werte(name).ToList();
+
+		internal bool Bool(string name)
+		{
+			string wert = Text(name).Trim();
+			return wert == "1" || wert.Equals("true", StringComparison.OrdinalIgnoreCase) || wert.Equals("J", StringComparison.OrdinalIgnoreCase);
+		}
+
+		internal int Int(string name) => int.TryParse(Text(name), NumberStyles.Integer, Datenbank.Kultur, out int wert) ? wert : 0;
+
+		internal double Zahl(string name) => double.TryParse(Text(name), NumberStyles.Number, Datenbank.Kultur, out double wert) ? wert : 0;
+
+		internal DateTime Datum(string name) => DateTime.TryParse(Text(name), Datenbank.Kultur, DateTimeStyles.None, out DateTime wert) ? wert : DateTime.MinValue;
+
+		internal IEnumerable<XElement> Kinder(string name) => Element.Elements(name);
+
+		public virtual void Dispose()
+		{
+		}
+	}
+}
