@@ -89,7 +89,7 @@ namespace UploadPZ
                                 string _pseudoNumber;
 
                                 dateSince = DateTime.Parse(args[ipos++]);
-                                _pseudoNumber = args.Length > 7 ? args[ipos] : string.Empty;
+                                _pseudoNumber = args.Length > ipos ? args[ipos] : string.Empty;
 
                                 lohnGlobal.DoUploadHybrid(_protocolHybrid, _company, _Transferdatensatz, dateSince, _pseudoNumber);
                             }
