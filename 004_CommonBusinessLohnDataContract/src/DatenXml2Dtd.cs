@@ -6,7 +6,7 @@ namespace Common.Business.Lohn.Data.Contract {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.dorrinex.example/Lohnportal/Schnittstelle/2010/XMLSchema")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.dorrinex.de/Lohnportal/Schnittstelle/2010/XMLSchema")]
     public class PersonalKundeMandantArbeitnehmer {
         
         private string idField;
@@ -233,7 +233,7 @@ namespace Common.Business.Lohn.Data.Contract {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.dorrinex.example/Lohnportal/Schnittstelle/2010/XMLSchema")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.dorrinex.de/Lohnportal/Schnittstelle/2010/XMLSchema")]
     public class PersonalKundeMandantArbeitnehmerLohnkonto {
         
         private string idField;
@@ -901,7 +901,7 @@ namespace Common.Business.Lohn.Data.Contract {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.dorrinex.example/Lohnportal/Schnittstelle/XMLSchema")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.dorrinex.de/Lohnportal/Schnittstelle/XMLSchema")]
     public class KasseCType {
         
         private string idField;
@@ -987,7 +987,7 @@ namespace Common.Business.Lohn.Data.Contract {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.dorrinex.example/Lohnportal/Schnittstelle/XMLSchema")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.dorrinex.de/Lohnportal/Schnittstelle/XMLSchema")]
     public class BankverbindungCType {
         
         private string bankleitzahlField;
@@ -1061,7 +1061,7 @@ namespace Common.Business.Lohn.Data.Contract {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.dorrinex.example/Lohnportal/Schnittstelle/XMLSchema")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.dorrinex.de/Lohnportal/Schnittstelle/XMLSchema")]
     public class AdresseCType {
         
         private string strasseField;
@@ -1214,7 +1214,7 @@ namespace Common.Business.Lohn.Data.Contract {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.dorrinex.example/Lohnportal/Schnittstelle/2010/XMLSchema")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.dorrinex.de/Lohnportal/Schnittstelle/2010/XMLSchema")]
     public class PersonalKundeMandantArbeitnehmerLohnkontoName {
         
         private string familiennameField;

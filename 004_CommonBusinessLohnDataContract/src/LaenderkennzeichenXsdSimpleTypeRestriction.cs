@@ -1,4 +1,4 @@
-using Dorrinex.Configuration;
+using Addison.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,0 +1,35 @@
+namespace Common.Business.Lohn.Data.Contract
+{
+    /// <summary>
+    /// Beitragsgruppe Rentenversicherung:
+    /// 0 	kein Beitrag
+    /// 1 	voller Beitrag
+    /// 3 	halber Beitrag
+    /// 5 	Pauschalbeitrag für geringfügig Beschäftigte
+    /// </summary>
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.dorrinex.de/Lohnportal/Schnittstelle/XMLSchema")]
+    public enum RvSchluesselSType
+    {
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("")]
+        Item,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("0")]
+        Item0,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1")]
+        Item1,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("3")]
+        Item3,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("5")]
+        Item5,
+    }
+}
