@@ -42,6 +42,47 @@ namespace Addison.Configuration
 
 		public static int GetLokalenWert(string section, string key, int defaultValue, string iniFile, bool flag) =>
 			int.TryParse(GetLokaleEinstellung(section, key, null, iniFile, flag), out int wert) ? wert : defaultValue;
+
+		/// <summary>Wert der Programm-Konfiguration: konfiguration.ini im Verzeichnis des Programms.</summary>
+		public static int GetKonfigurationsWert(string section, string key, int defaultValue) =>
+			GetLokalenWert(section, key, defaultValue, "konfiguration.ini", false);
+	}
+}
+
+namespace Addison.Framework.Base
+{
+	/// <summary>Fortschritt einer langen Arbeit, für die Fortschrittsanzeige des Programms.</summary>
+	public class ProgressEventArgs : EventArgs
+	{
+		public ProgressEventArgs(string titel, string untertitel, string text, int current, int maxCount)
+		{
+			Titel = titel;
+			Untertitel = untertitel;
+			Text = text;
+			Current = current;
+			MaxCount = maxCount;
+		}
+
+		public string Titel { get; }
+		public string Untertitel { get; }
+		public string Text { get; }
+		public int Current { get; set; }
+
+		/// <summary>0 beendet die Anzeige.</summary>
+		public int MaxCount { get; set; }
+	}
+
+	/// <summary>Das laufende Programm; meldet den Fortschritt an seine Anzeige (das Ereignis <see cref="Progress"/>).</summary>
+	public class Application
+	{
+		public event EventHandler<ProgressEventArgs> Progress;
+
+		public void OnRaiseProgress(object sender, ProgressEventArgs e) => Progress?.Invoke(sender, e);
+	}
+
+	public static class ApplicationFactory
+	{
+		public static Application Application { get; } = new Application();
 	}
 }
 

@@ -30,21 +30,27 @@ namespace RConnect.Definitions
 		internal IEnumerable<XElement> Elemente(string name) => Dokument.Root.Elements(name);
 	}
 
-	/// <summary>Ein Eintrag der Datenbank: Werte stehen als Attribut oder als &lt;Wert Name="…"&gt;-Kind.</summary>
+	/// <summary>Ein Eintrag der Datenbank: Werte stehen als Attribut oder als &lt;Wert Name="…"&gt;-Kind;
+	/// fehlt ein Wert, gilt der des übergeordneten Eintrags (z. B. der Person für ihre Versionen).</summary>
 	internal class Knoten : IDisposable
 	{
 		internal Datenbank Db { get; }
 		internal XElement Element { get; }
+		private readonly Knoten _uebergeordnet;
 
-		internal Knoten(Datenbank db, XElement element)
+		internal Knoten(Datenbank db, XElement element, Knoten uebergeordnet = null)
 		{
 			Db = db;
 			Element = element;
+			_uebergeordnet = uebergeordnet;
 		}
 
-		internal IEnumerable<string> Werte(string name) =>
-			Element.Attributes().Where(a => a.Name.LocalName == name).Select(a => a.Value)
-				.Concat(Element.Elements("Wert").Where(w => (string)w.Attribute("Name") == name).Select(w => w.Value));
+		internal IEnumerable<string> Werte(string name)
+		{
+			var werte = Element.Attributes().Where(a => a.Name.LocalName == name).Select(a => a.Value)
+				.Concat(Element.Elements("Wert").Where(w => (string)w.Attribute("Name") == name).Select(w => w.Value)).ToList();
+			return werte.Count == 0 && _uebergeordnet != null ? _uebergeordnet.Werte(name) : werte;
+		}
 
 		internal string Text(string name) => Werte(name).FirstOrDefault() ?? string.Empty;
 

@@ -1,5 +1,6 @@
 // Stand-in for the payroll host library (RConnect/Addison): not the vendor's code.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using RConnect.Definitions.Enums;
 
@@ -62,6 +63,40 @@ namespace RConnect.Definitions
 		IContext Lock();
 		void UnLock();
 		IGlobalProjectDataFactory GetGlobalProjectData(ProjektSachgebiet sachgebiet, RCDefAction action = RCDefAction.NONE);
+		IMandant GetMandant(uint mandantenNr, bool isKanzlei);
+		IPortalNachrichtenVerwaltung GetPortalNachrichtenVerwaltung();
+	}
+
+	public interface IProject : IDisposable
+	{
+		bool IsAbstract { get; }
+	}
+
+	public interface IMandant : IDisposable
+	{
+		string MandantId { get; }
+		uint MandantNr { get; }
+		string GetKurzbezeichnung();
+		IProject GetProject(ProjektSachgebiet sachgebiet, int veranlagungsjahr);
+	}
+
+	public interface IPortalNachrichtenVerwaltung : IDisposable
+	{
+		object GetPortalNachricht(Guid id);
+		List<IPortalNachrichtDaten> GetPortalNachrichten(uint mandantenNr, bool isKanzlei, string typ, bool? isVerarbeitet = null);
+	}
+
+	public interface IPortalNachrichtDaten
+	{
+		Guid Id { get; }
+		uint MandantNr { get; }
+		string Typ { get; }
+		string Beschreibung { get; }
+		DateTime Empfangen { get; }
+		bool IsVerarbeitet { get; }
+		string ExtractToFileSystem(string baseDirectoryPath);
+		void Save(string directoryPath);
+		void Update(bool isVerarbeitet);
 	}
 
 	internal class Bibliothek : IBOLibrary, IContext
@@ -87,6 +122,10 @@ namespace RConnect.Definitions
 
 		public IGlobalProjectDataFactory GetGlobalProjectData(ProjektSachgebiet sachgebiet, RCDefAction action = RCDefAction.NONE) =>
 			sachgebiet == ProjektSachgebiet.Lohn || sachgebiet == ProjektSachgebiet.V14Lohn ? new Lohn.LohnGlobalDaten(_db) : null;
+
+		public IMandant GetMandant(uint mandantenNr, bool isKanzlei) => Lohn.Firma.Suche(_db, mandantenNr);
+
+		public IPortalNachrichtenVerwaltung GetPortalNachrichtenVerwaltung() => new PortalNachrichtenVerwaltung(_db);
 
 		public void Dispose()
 		{

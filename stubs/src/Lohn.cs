@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Xml.Linq;
 
 namespace RConnect.Definitions.Lohn
 {
@@ -12,6 +13,39 @@ namespace RConnect.Definitions.Lohn
 		void InitLohnFelder();
 		void DoUploadHybrid(int company, bool protocol, string transferDatensatz, DateTime since, DateTime until, string initialEntgelt, bool initialDontCountAsPre);
 		void DoUploadHybrid(bool protocol, int company, string transferDatensatz, DateTime since, string pseudoNumber);
+		bool IsDebugMode(PersDebugBereich bereich);
+		string GetKrankenkassenName(string betriebsnummer);
+		ILohnartenPlan GetLaPlan(string lohnartenPlan);
+	}
+
+	public enum PersDebugBereich
+	{
+		prjdb_PersonalExterne
+	}
+
+	public interface ILohnProjekt : IProject
+	{
+		string GetIndividuellenLAPlan(DateTime monat);
+		IPersonal GetPersonalByNummer(int personalNr, int personalLfdNr);
+		IPersonal GetPersonalByNetworkmemberId(string networkMemberId);
+		IPersonalListe GetPersonalListe();
+		List<IPersonal> GetPersonalOneClick(DateTime monat);
+		int UpdatePersonalDaten(XDocument importDocument);
+	}
+
+	public interface ILohnartenPlan
+	{
+		ILohnart GetByNummer(int nummer, DateTime datum);
+	}
+
+	public interface ILohnart
+	{
+		string GetDaten(string feld);
+	}
+
+	public interface ILohnartTexte
+	{
+		bool GetLaText(uint nummer, bool flag, ref string text);
 	}
 
 	public interface ILohnFirma : IDisposable
@@ -19,6 +53,13 @@ namespace RConnect.Definitions.Lohn
 		int GetFirmNr();
 		string GetName();
 		IPersonalListe GetPersonalListe();
+		string GetDaten(string feld);
+		bool DoKostIntegration();
+		List<string> GetKonfessionen(DateTime datum);
+		Dictionary<int, string> GetKostenstellen();
+		Dictionary<int, string> GetKostentraeger();
+		string GetLAPlan(DateTime datum);
+		ILohnartTexte GetLohnartTexte(DateTime datum, uint abwTextTyp);
 	}
 
 	public interface ILohnBetrieb : IDisposable
@@ -40,7 +81,10 @@ namespace RConnect.Definitions.Lohn
 		int NummerAlt { get; }
 		int NummerNeu { get; }
 		string RvVersNr { get; }
+		int PID { get; }
+		string Name { get; }
 		List<IPersonalVersion> GetVersionen(DateTime monat);
+		IPersonalVersion GetVersion(int version, int versionMonat, int versionJahr);
 	}
 
 	public interface IPersonalVersion : IDisposable
@@ -138,6 +182,8 @@ namespace RConnect.Definitions.Lohn
 		bool GetKirchensteuerpflicht();
 		bool IsMehrfachmeldung2022();
 		bool IsKVFreiwilligVersichert();
+		bool IsKVPrivatVersichert();
+		string GetHauptbetriebsnummer();
 		List<string> GetBGTraeger();
 		List<string> GetBGMnr();
 		List<string> GetBGUnternehmensNrs();

@@ -31,9 +31,51 @@ namespace RConnect.Definitions.Lohn
 			Protokolliere($"DoUploadHybrid(protocol={protocol}, company={company}, transferDatensatz={transferDatensatz}, since={since:yyyy-MM-dd}, pseudoNumber={pseudoNumber})");
 
 		private void Protokolliere(string zeile) => File.AppendAllText(Path.Combine(Db.Ordner, "upload.log"), zeile + Environment.NewLine);
+
+		public bool IsDebugMode(PersDebugBereich bereich) => Liste("Debug").Contains(bereich.ToString());
+
+		public string GetKrankenkassenName(string betriebsnummer) =>
+			Kinder("Krankenkasse").Select(k => new Knoten(Db, k)).Where(k => k.Text("Betriebsnummer") == betriebsnummer).Select(k => k.Text("Name")).FirstOrDefault() ?? string.Empty;
+
+		public ILohnartenPlan GetLaPlan(string lohnartenPlan) =>
+			Kinder("LohnartenPlan").Where(p => (string)p.Attribute("Id") == lohnartenPlan).Select(p => new Lohnartenplan(Db, p)).FirstOrDefault();
 	}
 
-	internal class Firma : Knoten, ILohnFirma
+	internal class Lohnartenplan : Knoten, ILohnartenPlan, ILohnart
+	{
+		internal Lohnartenplan(Datenbank db, XElement element) : base(db, element)
+		{
+		}
+
+		public ILohnart GetByNummer(int nummer, DateTime datum) =>
+			Kinder("Lohnart").Where(l => (string)l.Attribute("Nummer") == nummer.ToString()).Select(l => new Lohnartenplan(Db, l)).FirstOrDefault();
+
+		public string GetDaten(string feld) => Text(feld);
+	}
+
+	internal class LohnartTexte : ILohnartTexte
+	{
+		private readonly Firma _firma;
+		private readonly uint _textTyp;
+
+		internal LohnartTexte(Firma firma, uint textTyp)
+		{
+			_firma = firma;
+			_textTyp = textTyp;
+		}
+
+		public bool GetLaText(uint nummer, bool flag, ref string text)
+		{
+			var eintrag = _firma.Kinder("LohnartText").Select(t => new Knoten(_firma.Db, t))
+				.FirstOrDefault(t => t.Int("Nummer") == nummer && t.Int("TextTyp") == _textTyp);
+			if (eintrag == null)
+				return false;
+			text = eintrag.Text("Text");
+			return true;
+		}
+	}
+
+	internal class Firma : Knoten, ILohnFirma, IMandant
 	{
 		internal Firma(Datenbank db, XElement element) : base(db, element)
 		{
@@ -46,10 +88,87 @@ namespace RConnect.Definitions.Lohn
 
 		public string GetName() => Text("Name");
 
-		public IPersonalListe GetPersonalListe() => new PersonalListe(Kinder("Personal").Select(p => new Mitarbeiter(Db, p, this)).ToList());
+		public IPersonalListe GetPersonalListe() => new PersonalListe(Mitarbeiter.ToList());
+
+		public string GetDaten(string feld) => Text(feld);
+
+		public bool DoKostIntegration() => Bool("KostIntegration");
+
+		public List<string> GetKonfessionen(DateTime datum) =>
+			Kinder("Konfession").Select(k => new Knoten(Db, k))
+				.Where(k => (k.Text("GueltigAb") == "" || k.Datum("GueltigAb") <= datum) && (k.Text("GueltigBis") == "" || k.Datum("GueltigBis") >= datum))
+				.Select(k => k.Text("Kuerzel")).ToList();
+
+		public Dictionary<int, string> GetKostenstellen() => Verzeichnis("Kostenstelle");
+
+		public Dictionary<int, string> GetKostentraeger() => Verzeichnis("Kostentraeger");
+
+		private Dictionary<int, string> Verzeichnis(string name) =>
+			Kinder(name).Select(k => new Knoten(Db, k)).ToDictionary(k => k.Int("Nummer"), k => k.Text("Bezeichnung"));
+
+		public string GetLAPlan(DateTime datum) => Text("LAPlan");
+
+		public ILohnartTexte GetLohnartTexte(DateTime datum, uint abwTextTyp) => new LohnartTexte(this, abwTextTyp);
+
+		public string MandantId => Text("Id");
+
+		public uint MandantNr => (uint)Int("Nr");
+
+		public string GetKurzbezeichnung() => Text("Kurzbezeichnung");
+
+		public IProject GetProject(ProjektSachgebiet sachgebiet, int veranlagungsjahr)
+		{
+			switch (sachgebiet)
+			{
+				case ProjektSachgebiet.Lohn:
+				case ProjektSachgebiet.PT_LOHN:
+					return new LohnProjekt(this);
+				case ProjektSachgebiet.Controlling:
+					return Kinder("Kostkreis").Any() ? new Controlling.ControllingProjekt(this) : null;
+				default:
+					return null;
+			}
+		}
+
+		internal IEnumerable<Mitarbeiter> Mitarbeiter => Kinder("Personal").Select(p => new Mitarbeiter(Db, p, this));
 
 		internal ILohnBetrieb Betrieb(string interneNr) =>
 			Kinder("Betrieb").Where(b => (string)b.Attribute("InterneNr") == interneNr).Select(b => new Betrieb(Db, b)).FirstOrDefault();
+	}
+
+	internal class LohnProjekt : ILohnProjekt
+	{
+		private readonly Firma _firma;
+
+		internal LohnProjekt(Firma firma) => _firma = firma;
+
+		public bool IsAbstract => false;
+
+		public string GetIndividuellenLAPlan(DateTime monat) => _firma.Text("IndividuellerLAPlan");
+
+		public IPersonal GetPersonalByNummer(int personalNr, int personalLfdNr) =>
+			_firma.Mitarbeiter.FirstOrDefault(p => p.Nummer == personalNr.ToString() && p.LaufendeNummer == personalLfdNr);
+
+		public IPersonal GetPersonalByNetworkmemberId(string networkMemberId) =>
+			_firma.Mitarbeiter.FirstOrDefault(p => string.Equals(p.Text("NetworkmemberId"), networkMemberId, StringComparison.OrdinalIgnoreCase));
+
+		public IPersonalListe GetPersonalListe() => _firma.GetPersonalListe();
+
+		public List<IPersonal> GetPersonalOneClick(DateTime monat) => _firma.Mitarbeiter.ToList<IPersonal>();
+
+		/// <summary>Hängt das Import-Dokument an import.xml neben der Datenbank an; liefert die Zahl der Import-Sätze.</summary>
+		public int UpdatePersonalDaten(XDocument importDocument)
+		{
+			string pfad = Path.Combine(_firma.Db.Ordner, "import.xml");
+			var importe = File.Exists(pfad) ? XDocument.Load(pfad) : new XDocument(new XElement("Importe"));
+			importe.Root.Add(importDocument.Root);
+			importe.Save(pfad);
+			return importDocument.Root.Elements().Count();
+		}
+
+		public void Dispose()
+		{
+		}
 	}
 
 	internal class Betrieb : Knoten, ILohnBetrieb
@@ -92,18 +211,26 @@ namespace RConnect.Definitions.Lohn
 		public int NummerAlt => Int("NummerAlt");
 		public int NummerNeu => Int("NummerNeu");
 		public string RvVersNr => Text("RvVersNr");
+		public int PID => Int("PID");
+		public string Name => Text("Name");
 
 		internal IEnumerable<Mitarbeiterversion> Versionen => Kinder("Version").Select(v => new Mitarbeiterversion(Db, v, this));
 
 		public List<IPersonalVersion> GetVersionen(DateTime monat) =>
 			Versionen.Where(v => v.AbrechnungsMonat.Year == monat.Year && v.AbrechnungsMonat.Month == monat.Month).ToList<IPersonalVersion>();
+
+		/// <summary>Die Version (0: die letzte) des Monats; ohne Monat und Jahr (0, 0) unter allen Versionen.</summary>
+		public IPersonalVersion GetVersion(int version, int versionMonat, int versionJahr) =>
+			Versionen.Where(v => (versionMonat == 0 && versionJahr == 0) || (v.AbrechnungsMonat.Month == versionMonat && v.AbrechnungsMonat.Year == versionJahr))
+				.Where(v => version == 0 || v.Version == version)
+				.OrderBy(v => v.AbrechnungsMonat).ThenBy(v => v.Version).LastOrDefault();
 	}
 
 	internal class Mitarbeiterversion : Knoten, IPersonalVersion
 	{
 		private readonly Mitarbeiter _personal;
 
-		internal Mitarbeiterversion(Datenbank db, XElement element, Mitarbeiter personal) : base(db, element) => _personal = personal;
+		internal Mitarbeiterversion(Datenbank db, XElement element, Mitarbeiter personal) : base(db, element, personal) => _personal = personal;
 
 		public DateTime AbrechnungsMonat => Datum("AbrechnungsMonat");
 		public int Version => Int("Version");
@@ -216,6 +343,8 @@ namespace RConnect.Definitions.Lohn
 		public bool GetKirchensteuerpflicht() => Bool("Kirchensteuerpflicht");
 		public bool IsMehrfachmeldung2022() => Bool("Mehrfachmeldung2022");
 		public bool IsKVFreiwilligVersichert() => Bool("KVFreiwilligVersichert");
+		public bool IsKVPrivatVersichert() => Bool("KVPrivatVersichert");
+		public string GetHauptbetriebsnummer() => Text("Hauptbetriebsnummer");
 		public List<string> GetBGTraeger() => Liste("BGTraeger");
 		public List<string> GetBGMnr() => Liste("BGMnr");
 		public List<string> GetBGUnternehmensNrs() => Liste("BGUnternehmensNrs");

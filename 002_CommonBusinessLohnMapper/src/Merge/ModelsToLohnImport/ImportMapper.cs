@@ -190,13 +190,13 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToLohnImport
                     string personalPropertyValue = null;
                     switch (hBKennzeichen)
                     {
-                        case HauptbeschaeftigungSType.Aktuell:
+                        case HauptbeschaeftigungSType.Item:
                             personalPropertyValue = string.Empty;
                             break;
-                        case HauptbeschaeftigungSType.Nein:
+                        case HauptbeschaeftigungSType.Item2:
                             personalPropertyValue = "0";
                             break;
-                        case HauptbeschaeftigungSType.Ja:
+                        case HauptbeschaeftigungSType.Item1:
                             personalPropertyValue = "1";
                             break;
                     }

@@ -1,9 +1,7 @@
-using Dorrinex.Framework.Interception.Attribute;
 using Common.Business.Lohn.Data.Contract;
 using Common.Business.Lohn.Data.Contract.Models;
 using Common.Business.Lohn.Data.Extension;
 using Common.Business.Lohn.Data.Provider.Contract;
-using Common.Business.Lohn.Data.RConnectDefaultData;
 using Common.Business.Lohn.Mapper.Merge.Constants;
 using System;
 using System.Collections.Generic;
@@ -92,19 +90,19 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
 					switch (value)
 					{
 						case 1:
-							arbeitnehmer.Entgeltfortzahlung = PaymentOfWagesIndividualDeadline.Item1;
+							arbeitnehmer.Entgeltfortzahlung = PaymentOfWagesIndividualDeadline.Day1;
 							break;
 						case 2:
-							arbeitnehmer.Entgeltfortzahlung = PaymentOfWagesIndividualDeadline.Item2;
+							arbeitnehmer.Entgeltfortzahlung = PaymentOfWagesIndividualDeadline.Day2;
 							break;
 						case 3:
-							arbeitnehmer.Entgeltfortzahlung = PaymentOfWagesIndividualDeadline.Item3;
+							arbeitnehmer.Entgeltfortzahlung = PaymentOfWagesIndividualDeadline.Day3;
 							break;
 						case 4:
-							arbeitnehmer.Entgeltfortzahlung = PaymentOfWagesIndividualDeadline.Item4;
+							arbeitnehmer.Entgeltfortzahlung = PaymentOfWagesIndividualDeadline.Day4;
 							break;
 						default:
-							arbeitnehmer.Entgeltfortzahlung = PaymentOfWagesIndividualDeadline.Item0;
+							arbeitnehmer.Entgeltfortzahlung = PaymentOfWagesIndividualDeadline.None;
 							break;
 					}
 				}

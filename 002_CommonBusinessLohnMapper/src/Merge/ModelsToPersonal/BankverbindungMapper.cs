@@ -1,9 +1,7 @@
-using Dorrinex.Framework.Interception.Attribute;
 using Common.Business.Lohn.Data.Contract;
 using Common.Business.Lohn.Data.Contract.Models;
 using Common.Business.Lohn.Data.Extension;
 using Common.Business.Lohn.Data.Provider.Contract;
-using Common.Business.Lohn.Data.RConnectDefaultData;
 using Common.Business.Lohn.Mapper.Merge.Constants;
 using System.Collections.Generic;
 using System.Linq;

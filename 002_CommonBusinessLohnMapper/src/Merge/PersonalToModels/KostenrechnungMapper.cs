@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 {
-    internal class KostenrechnungMapper<T> : PersonalToModelsMapper<T> where T : IEnumerable<MergeModel>
+    internal class KostenrechnungMapper<T> : PersonalToModelsMapper<T> where T : class, IEnumerable<MergeModel>
     {
         private PersonalKundeMandantArbeitnehmerLohnkontoKostenrechnung _extern;
         private PersonalKundeMandantArbeitnehmerLohnkontoKostenrechnung _intern;
@@ -43,15 +43,15 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             var enumerable = new List<MergeModel>
             {
                 new MergeModel(
-                    $"{ModelId}.{nameof(Kostenrechnung.Kostenstelle)}",
-                    nameof(Kostenrechnung.Kostenstelle),
+                    $"{ModelId}.Kostenstelle",
+                    "Kostenstelle",
                     "Stammkst",
                     typeof(string),
                     1,
                     "Kostenstelle",
                     _extern.Kostenstellenummer,
                     _intern.Kostenstellenummer,
-                    PersonalXsdDataProvider.FindSimpleTypeByElementName(nameof(Kostenrechnung.Kostenstelle))
+                    PersonalXsdDataProvider.FindSimpleTypeByElementName("Kostenstelle")
                 ),
                 new MergeModel(
                     $"{ModelId}.{nameof(Kostenrechnung.Kostentraeger)}",

@@ -4,10 +4,11 @@ using Common.Business.Lohn.Data.Extension;
 using Common.Business.Lohn.Data.Provider.Contract;
 using System.Collections.Generic;
 using System.Linq;
+using Monatslohn = Common.Business.Lohn.Data.Contract.PersonalKundeMandantArbeitnehmerLohnkontoMonatslohn;
 
 namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 {
-    internal class MonatslohnMapper<T> : PersonalToModelsMapper<T> where T : IEnumerable<MergeModel>
+    internal class MonatslohnMapper<T> : PersonalToModelsMapper<T> where T : class, IEnumerable<MergeModel>
     {
         private PersonalKundeMandantArbeitnehmerLohnkontoMonatslohn _extern;
         private PersonalKundeMandantArbeitnehmerLohnkontoMonatslohn _intern;

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using Common.Business.Lohn.Data.Contract;
 using Common.Business.Lohn.Data.Contract.Models;
 using Common.Business.Lohn.Data.Provider.Contract;
-using Common.Business.Lohn.Data.RConnectDefaultData;
 using Common.Business.Lohn.Mapper.Merge.Constants;
-using Dorrinex.Framework.Interception.Attribute;
 using System.Linq;
 using System;
 

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 {
-  internal class SteuerdatenMapper<T> : PersonalToModelsMapper<T> where T : IEnumerable<MergeModel>
+  internal class SteuerdatenMapper<T> : PersonalToModelsMapper<T> where T : class, IEnumerable<MergeModel>
   {
     private PersonalKundeMandantArbeitnehmerLohnkontoSteuerdaten _extern;
     private PersonalKundeMandantArbeitnehmerLohnkontoSteuerdaten _intern;

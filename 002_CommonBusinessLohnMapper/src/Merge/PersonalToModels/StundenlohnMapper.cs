@@ -4,10 +4,11 @@ using Common.Business.Lohn.Data.Extension;
 using Common.Business.Lohn.Data.Provider.Contract;
 using System.Collections.Generic;
 using System.Linq;
+using Stundenlohn = Common.Business.Lohn.Data.Contract.PersonalKundeMandantArbeitnehmerLohnkontoStundenlohn;
 
 namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 {
-    internal class StundenlohnMapper<T> : PersonalToModelsMapper<T> where T : IEnumerable<MergeModel>
+    internal class StundenlohnMapper<T> : PersonalToModelsMapper<T> where T : class, IEnumerable<MergeModel>
     {
         private IList<PersonalKundeMandantArbeitnehmerLohnkontoStundenlohn> _externList;
         private IList<PersonalKundeMandantArbeitnehmerLohnkontoStundenlohn> _internList;

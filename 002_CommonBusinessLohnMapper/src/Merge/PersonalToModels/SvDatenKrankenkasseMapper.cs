@@ -6,10 +6,11 @@ using RConnect.Definitions;
 using RConnect.Definitions.Lohn;
 using System.Collections.Generic;
 using System.Linq;
+using Krankenkasse = Common.Business.Lohn.Data.Contract.KasseCType;
 
 namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 {
-    internal class SvDatenKrankenkasseMapper<T> : PersonalToModelsMapper<T> where T : IEnumerable<MergeModel>
+    internal class SvDatenKrankenkasseMapper<T> : PersonalToModelsMapper<T> where T : class, IEnumerable<MergeModel>
     {
 
         private readonly KasseCType _extern;
@@ -59,15 +60,15 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             enumerable.Add(betriebsnummer);
 
             var krankenkassenname = new MergeModel(
-                $"{ModelId}.{nameof(Krankenkasse.Name)}",
-                $"{PersonalPropertyName}.{nameof(Krankenkasse.Name)}",
+                $"{ModelId}.{"Name"}",
+                $"{PersonalPropertyName}.{"Name"}",
                 "KVKasseBez",
                 typeof(string),
                 10,
                 "Name der Krankenkasse",
                 GetKrankenkassenname(_extern.Betriebsnummer),
                 GetKrankenkassenname(_intern.Betriebsnummer),
-                PersonalXsdDataProvider.FindSimpleTypeByElementName(PersonalPropertyName, nameof(Krankenkasse.Name))
+                PersonalXsdDataProvider.FindSimpleTypeByElementName(PersonalPropertyName, "Name")
             );
             enumerable.Add(krankenkassenname);
 

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 {
-  internal class SvDatenMapper<T> : PersonalToModelsMapper<T> where T : IEnumerable<MergeModel>
+  internal class SvDatenMapper<T> : PersonalToModelsMapper<T> where T : class, IEnumerable<MergeModel>
   {
     private ArbeitslosenversicherungMapper<IEnumerable<MergeModel>> _arbeitslosenversicherungMapper;
     private PersonalKundeMandantArbeitnehmerLohnkontoSvDaten _extern;

@@ -6,10 +6,11 @@ using RConnect.Definitions;
 using RConnect.Definitions.Lohn;
 using System.Collections.Generic;
 using System.Linq;
+using Versorgungswerk = Common.Business.Lohn.Data.Contract.KasseCType;
 
 namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 {
-    internal class SvDatenVersorgungswerkMapper<T> : PersonalToModelsMapper<T> where T : IEnumerable<MergeModel>
+    internal class SvDatenVersorgungswerkMapper<T> : PersonalToModelsMapper<T> where T : class, IEnumerable<MergeModel>
     {
         private KasseCType _extern;
         private KasseCType _intern;
@@ -58,15 +59,15 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             enumerable.Add(betriebsnummer);
 
             var krankenkassenname = new MergeModel(
-                $"{ModelId}.{nameof(Versorgungswerk.Name)}",
-                $"{PersonalPropertyName}.{nameof(Versorgungswerk.Name)}",
+                $"{ModelId}.{"Name"}",
+                $"{PersonalPropertyName}.{"Name"}",
                 "RVKasseBez",
                 typeof(string),
                 10,
                 "Name des Versorgungswerks",
                 GetKrankenkassenname(_extern.Betriebsnummer),
                 GetKrankenkassenname(_intern.Betriebsnummer),
-                PersonalXsdDataProvider.FindSimpleTypeByElementName(PersonalPropertyName, nameof(Versorgungswerk.Name))
+                PersonalXsdDataProvider.FindSimpleTypeByElementName(PersonalPropertyName, "Name")
             );
             enumerable.Add(krankenkassenname);
 

@@ -4,10 +4,11 @@ using Common.Business.Lohn.Data.Extension;
 using Common.Business.Lohn.Data.Provider.Contract;
 using System.Collections.Generic;
 using System.Linq;
+using Unterlagen = Common.Business.Lohn.Data.Contract.PersonalKundeMandantArbeitnehmerUnterlagen;
 
 namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 {
-    internal class UnterlagenMapper<T> : PersonalToModelsMapper<T> where T : IEnumerable<MergeModel>
+    internal class UnterlagenMapper<T> : PersonalToModelsMapper<T> where T : class, IEnumerable<MergeModel>
     {
         private PersonalKundeMandantArbeitnehmerUnterlagen _extern;
         private PersonalKundeMandantArbeitnehmerUnterlagen _intern;

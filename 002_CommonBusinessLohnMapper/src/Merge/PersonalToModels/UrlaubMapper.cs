@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 {
-  internal class UrlaubMapper<T> : PersonalToModelsMapper<T> where T : IEnumerable<MergeModel>
+  internal class UrlaubMapper<T> : PersonalToModelsMapper<T> where T : class, IEnumerable<MergeModel>
   {
     private PersonalKundeMandantArbeitnehmerLohnkontoUrlaub _extern;
     private PersonalKundeMandantArbeitnehmerLohnkontoUrlaub _intern;

@@ -95,52 +95,52 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToLohnFirma
                     break;
                   //1
                   case 1:
-                        lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Item01;
+                        lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Day1;
                         lohnFirma.EntgeltfortzahlungSpecified = true;
                         break;
                   //2
                   case 2:
-                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Item02;
+                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Day2;
                     lohnFirma.EntgeltfortzahlungSpecified = true;
                     break;
                   //3
                   case 3:
-                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Item03;
+                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Day3;
                     lohnFirma.EntgeltfortzahlungSpecified = true;
                     break;
                   //4
                   case 4:
-                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Item04;
+                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Day4;
                     lohnFirma.EntgeltfortzahlungSpecified = true;
                     break;
                   //5
                   case 5:
-                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Item05;
+                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Day5;
                     lohnFirma.EntgeltfortzahlungSpecified = true;
                     break;
                   //6
                   case 6:
-                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Item06;
+                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Day6;
                     lohnFirma.EntgeltfortzahlungSpecified = true;
                     break;
                   //7
                   case 7:
-                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Item07;
+                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Day7;
                     lohnFirma.EntgeltfortzahlungSpecified = true;
                     break;
                   //8
                   case 8:
-                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Item08;
+                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Day8;
                     lohnFirma.EntgeltfortzahlungSpecified = true;
                     break;
                   //9 
                   case 9:
-                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Item09;
+                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Day9;
                     lohnFirma.EntgeltfortzahlungSpecified = true;
                     break;
                   //10
                   case 10:
-                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Item10;
+                    lohnFirma.Entgeltfortzahlung = PaymentOfWagesBusinessDeadline.Day10;
                     lohnFirma.EntgeltfortzahlungSpecified = true;
                     break;
                 }
@@ -167,7 +167,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToLohnFirma
 
                 lohnFirma.features = features.ToArray();
 
-                lohnFirma.Lohnprogramm = LohnFirmaLohnprogramm.AddisonL65;
+                lohnFirma.Lohnprogramm = LohnFirmaLohnprogramm.Item1;
                 lohnFirma.LohnprogrammSpecified = true;
                 lohnFirma.AnmeldezeitraumLStSpecified = false;
                 lohnFirma.BeitragsschaetzerSpecified = false;

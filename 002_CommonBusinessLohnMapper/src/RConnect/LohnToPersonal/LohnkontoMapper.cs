@@ -117,15 +117,15 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             var isNebenbeschäftigung = PersonalVersion.Daten("Nebenbeschaeftigung").ToNullableBoolean(out hauptbeschaeftigung);
             if (!isNebenbeschäftigung.HasValue)
             {
-                arbeitnehmer.Hauptbeschaeftigung = HauptbeschaeftigungSType.Unbestimmt;
+                arbeitnehmer.Hauptbeschaeftigung = HauptbeschaeftigungSType.Item;
             }
             else if (!isNebenbeschäftigung.Value)
             {
-                arbeitnehmer.Hauptbeschaeftigung = HauptbeschaeftigungSType.Ja;
+                arbeitnehmer.Hauptbeschaeftigung = HauptbeschaeftigungSType.Item1;
             }
             else
             {
-                arbeitnehmer.Hauptbeschaeftigung = HauptbeschaeftigungSType.Nein;
+                arbeitnehmer.Hauptbeschaeftigung = HauptbeschaeftigungSType.Item2;
             }           
             arbeitnehmer.HauptbeschaeftigungSpecified = hauptbeschaeftigung;
 

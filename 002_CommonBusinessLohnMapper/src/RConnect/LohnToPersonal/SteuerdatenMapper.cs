@@ -29,7 +29,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             steuer.LohnsteuerklasseSpecified = isLohnsteuerklasseSpecified;
 
             bool isLohnsteuerfaktor = false;
-            if(steuer.Lohnsteuerklasse == LohnsteuerklasseSType.IV)
+            if(steuer.Lohnsteuerklasse == LohnsteuerklasseSType.Item4)
             {
               isLohnsteuerfaktor = true;
               decimal tmp;

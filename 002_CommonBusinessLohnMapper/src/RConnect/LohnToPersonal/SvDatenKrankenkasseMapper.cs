@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.Linq;
+using RConnect.Definitions;
+using RConnect.Definitions.Lohn;
+using Common.Business.Lohn.Data.Contract;
+using Common.Business.Lohn.Data.Provider.Contract;
+using Common.Business.Lohn.Data.Extension;
+
+namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
+{
+    /// <summary>
+    /// Krankenkasse: Betriebsnummer und Nummer.
+    /// </summary>
+    internal class SvDatenKrankenkasseMapper<T> : LohnToPersonalMapper<T> where T : KasseCType
+    {
+        internal SvDatenKrankenkasseMapper(IMandant mandant, IPersonal personal, IPersonalVersion personalVersion, IPersonalXsdDataProvider personalXsdDataProvider) : base(mandant, personal, personalVersion, personalXsdDataProvider)
+        {
+        }
+
+        public override T Map()
+        {
+            return MapLazy();
+        }
+
+        public override T MapLazy()
+        {
+            return (T) new KasseCType
+                           {
+                               Betriebsnummer = PersonalVersion.Daten("KVKasseBetrNr"),
+                               Nummer = PersonalVersion.Daten("KVKasse")
+                           };
+        }
+    }
+}
