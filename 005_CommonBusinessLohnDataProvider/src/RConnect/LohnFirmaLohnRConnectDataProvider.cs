@@ -381,19 +381,19 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                                                 i))))
                                         {
                                             case 1:
-                                                modellZeile.zyklus = RConnectDataContract.Zyklus.einmalig;
+                                                modellZeile.zyklus = RConnectDataContract.Zyklus.Monatlich;
                                                 break;
 
                                             case 3:
-                                                modellZeile.zyklus = RConnectDataContract.Zyklus.viertelJaehrlich;
+                                                modellZeile.zyklus = RConnectDataContract.Zyklus.Vierteljaehrlich;
                                                 break;
 
                                             case 6:
-                                                modellZeile.zyklus = RConnectDataContract.Zyklus.halbJaehrlich;
+                                                modellZeile.zyklus = RConnectDataContract.Zyklus.Halbjaehrlich;
                                                 break;
 
                                             case 12:
-                                                modellZeile.zyklus = RConnectDataContract.Zyklus.jaehrlich;
+                                                modellZeile.zyklus = RConnectDataContract.Zyklus.Jaehrlich;
                                                 break;
                                         }
 

@@ -1,4 +1,4 @@
-using Dorrinex.Framework.Base;
+using Addison.Framework.Base;
 using Common.Business.Lohn.Data.Contract;
 using Common.Business.Lohn.Data.Contract.Models;
 using Common.Business.Lohn.Data.Contract.RConnect;

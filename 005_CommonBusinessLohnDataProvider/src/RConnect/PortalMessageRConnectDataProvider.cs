@@ -567,7 +567,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
             var countAll = statusList.Where(p => p != null).Count();
             var countCompleted = statusList
                                     .Where(p => p != null &&
-                                                (p.Status == FileProcessStatus.Done || p.Status == FileProcessStatus.Error))
+                                                (p.Status == FileProcessStatus.Complete || p.Status == FileProcessStatus.Error))
                                     .Count();
 
             return (countAll == countCompleted) ? true : false;
@@ -655,7 +655,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
             var statusList = FindFileStatusList(directoryPath);
             if (statusList != null)
             {
-                if (statusList.Any(x => x.Status != FileProcessStatus.Open))
+                if (statusList.Any(x => x.Status != FileProcessStatus.None))
                 {
                     result.IsInProgress = true;
                 }

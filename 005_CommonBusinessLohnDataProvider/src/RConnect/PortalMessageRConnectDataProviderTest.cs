@@ -269,6 +269,8 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
             return ReadGehaltErfassung(BuildPath(directoryPath, fileName));
         }
 
+        public System.Data.DataTable FindSofortmeldeInfos(string path, Personal pers) => new PortalMessageRConnectDataProvider(string.Empty, string.Empty, false).FindSofortmeldeInfos(path, pers);
+
         #endregion
 
         #region GetPath
@@ -463,7 +465,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                 return false;
 
             int totalStatusCount = statusList.Where(p => p != null).Count();
-            int completedStatusCount = statusList.Where(p => p != null && p.Status == FileProcessStatus.Complete_Ok).Count();
+            int completedStatusCount = statusList.Where(p => p != null && p.Status == FileProcessStatus.Complete).Count();
 
             return totalStatusCount == completedStatusCount;
         }
