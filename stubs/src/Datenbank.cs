@@ -56,6 +56,13 @@ namespace RConnect.Definitions
 
 		internal List<string> Liste(string name) => Werte(name).ToList();
 
+		/// <summary>Wert eines Feldes; ein fehlender Zähler "Feld#0" ist 0.</summary>
+		internal string Feldwert(string name)
+		{
+			string wert = Text(name);
+			return wert == string.Empty && name.EndsWith("#0") ? "0" : wert;
+		}
+
 		internal bool Bool(string name)
 		{
 			string wert = Text(name).Trim();

@@ -99,7 +99,7 @@ namespace RConnect.Definitions
 		void Update(bool isVerarbeitet);
 	}
 
-	internal class Bibliothek : IBOLibrary, IContext
+	internal class Bibliothek : IBOLibrary
 	{
 		private Datenbank _db;
 
@@ -114,10 +114,43 @@ namespace RConnect.Definitions
 			return _db != null;
 		}
 
-		public IContext Lock() => this;
+		private static readonly HashSet<string> Gesperrt = new HashSet<string>();
+		private bool _gesperrt;
+
+		/// <summary>Sperrt die Datenbank für diese Verbindung; ist sie schon von einer anderen gesperrt, gibt es einen Fehler.</summary>
+		public IContext Lock()
+		{
+			lock (Gesperrt)
+			{
+				if (!_gesperrt && !Gesperrt.Add(_db.Pfad))
+					throw new InvalidOperationException("Die Lohn-Datenbank ist von einer anderen Verbindung gesperrt: " + _db.Pfad);
+				_gesperrt = true;
+			}
+			return new Kontext(this);
+		}
 
 		public void UnLock()
 		{
+			lock (Gesperrt)
+			{
+				if (_gesperrt)
+					Gesperrt.Remove(_db.Pfad);
+				_gesperrt = false;
+			}
+		}
+
+		public void Dispose()
+		{
+		}
+
+		/// <summary>Der Kontext einer Sperre: Dispose gibt sie frei.</summary>
+		private class Kontext : IContext
+		{
+			private readonly Bibliothek _bibliothek;
+
+			internal Kontext(Bibliothek bibliothek) => _bibliothek = bibliothek;
+
+			public void Dispose() => _bibliothek.UnLock();
 		}
 
 		public IGlobalProjectDataFactory GetGlobalProjectData(ProjektSachgebiet sachgebiet, RCDefAction action = RCDefAction.NONE) =>
@@ -126,9 +159,5 @@ namespace RConnect.Definitions
 		public IMandant GetMandant(uint mandantenNr, bool isKanzlei) => Lohn.Firma.Suche(_db, mandantenNr);
 
 		public IPortalNachrichtenVerwaltung GetPortalNachrichtenVerwaltung() => new PortalNachrichtenVerwaltung(_db);
-
-		public void Dispose()
-		{
-		}
 	}
 }

@@ -90,7 +90,7 @@ namespace RConnect.Definitions.Lohn
 
 		public IPersonalListe GetPersonalListe() => new PersonalListe(Mitarbeiter.ToList());
 
-		public string GetDaten(string feld) => Text(feld);
+		public string GetDaten(string feld) => Feldwert(feld);
 
 		public bool DoKostIntegration() => Bool("KostIntegration");
 
@@ -242,7 +242,7 @@ namespace RConnect.Definitions.Lohn
 		public bool Vortrag => Bool("Vortrag");
 		public bool IsNullAbgerechnet => Bool("IsNullAbgerechnet");
 
-		public string Daten(string feld) => Text(feld);
+		public string Daten(string feld) => Feldwert(feld);
 
 		public int GetLohnBewegungenCount(DateTime monat) => Int("LohnBewegungenCount");
 
