@@ -194,10 +194,10 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToLohnImport
                             personalPropertyValue = string.Empty;
                             break;
                         case HauptbeschaeftigungSType.Item2:
-                            personalPropertyValue = "0";
+                            personalPropertyValue = "1";
                             break;
                         case HauptbeschaeftigungSType.Item1:
-                            personalPropertyValue = "1";
+                            personalPropertyValue = "0";
                             break;
                     }
 

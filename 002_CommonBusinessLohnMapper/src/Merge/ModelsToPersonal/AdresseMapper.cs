@@ -74,7 +74,7 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
 			{
 				bool isConversionSuccess = false;
 
-				adresse.Land = model.ValueUse.ToEnum<LaenderkennzeichenSType>(out isConversionSuccess);
+				adresse.Land = GetEnumerationValue(model).ToEnum<LaenderkennzeichenSType>(out isConversionSuccess);
 				adresse.LandSpecified = isConversionSuccess;
 
 				model = null;

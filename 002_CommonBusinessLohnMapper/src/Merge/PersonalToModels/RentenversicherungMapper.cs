@@ -36,9 +36,9 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvSchluessel)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvSchluessel), "RVSchl",
                 typeof(RvSchluesselSType), 10, "Rentenversicherung",
-                GetEnumerationText(nameof(RvSchluesselSType),
+                GetEnumerationText(nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvSchluessel),
                     _extern.RvSchluessel.ToValue(_extern.RvSchluesselSpecified)),
-                GetEnumerationText(nameof(RvSchluesselSType),
+                GetEnumerationText(nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvSchluessel),
                     _intern.RvSchluessel.ToValue(_intern.RvSchluesselSpecified)),
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(
                     nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvSchluessel))),
