@@ -62,10 +62,5 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
         {
             return Map().ToArray();
         }
-
-        private string Daten(string feld, int position)
-        {
-            return PersonalVersion.Daten(string.Format("{0}#{1}", feld, position));
-        }
     }
 }

@@ -25,5 +25,13 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
         protected IMandant Mandant { get { return _mandant; } }
         protected IPersonal Personal { get { return _personal; } }
         protected IPersonalVersion PersonalVersion { get { return _personalVersion; } }
+
+        /// <summary>
+        /// Wert des Lohnfeldes an einer Position ("Feld#Position").
+        /// </summary>
+        protected string Daten(string feld, int position)
+        {
+            return _personalVersion.Daten(string.Format(Constants.Common.FieldFormat, feld, position));
+        }
     }
 }

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using RConnect.Definitions;
 using RConnect.Definitions.Lohn;
 using Common.Business.Lohn.Data.Contract;

@@ -32,7 +32,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
                 bool isBetrag;
                 var stundenlohn = new PersonalKundeMandantArbeitnehmerLohnkontoStundenlohn
                                       {
-                                          Betrag = PersonalVersion.Daten(string.Format("{0}#{1}", "Lohnsatz", position)).ToNullableDecimal(out isBetrag)
+                                          Betrag = Daten("Lohnsatz", position).ToNullableDecimal(out isBetrag)
                                       };
                 stundenlohn.BetragSpecified = isBetrag;
                 list.Add(stundenlohn);

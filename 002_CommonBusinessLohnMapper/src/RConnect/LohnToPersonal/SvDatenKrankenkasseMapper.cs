@@ -1,10 +1,7 @@
-using System.Collections.Generic;
-using System.Linq;
 using RConnect.Definitions;
 using RConnect.Definitions.Lohn;
 using Common.Business.Lohn.Data.Contract;
 using Common.Business.Lohn.Data.Provider.Contract;
-using Common.Business.Lohn.Data.Extension;
 
 namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
 {

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using RConnect.Definitions;
 using RConnect.Definitions.Lohn;
 using Common.Business.Lohn.Data.Contract;
@@ -30,7 +28,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
 
         protected string Daten(string feld)
         {
-            return PersonalVersion.Daten(string.Format("{0}#{1}", feld, Position));
+            return Daten(feld, Position);
         }
 
         protected string Empfaenger { get { return Daten("VWLEmpfaenger"); } }
