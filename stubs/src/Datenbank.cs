@@ -27,7 +27,8 @@ namespace RConnect.Definitions
 
 		internal void Speichern() => Dokument.Save(Pfad);
 
-		internal IEnumerable<XElement> Elemente(string name) => Dokument.Root.Elements(name);
+		/// <summary>Die oberste Ebene der Datenbank.</summary>
+		internal Knoten Wurzel => new Knoten(this, Dokument.Root);
 	}
 
 	/// <summary>Ein Eintrag der Datenbank: Werte stehen als Attribut oder als &lt;Wert Name="…"&gt;-Kind;
@@ -77,7 +78,14 @@ namespace RConnect.Definitions
 
 		internal IEnumerable<XElement> Kinder(string name) => Element.Elements(name);
 
-		public virtual void Dispose()
+		/// <summary>Die Einträge dieses Namens unter diesem Eintrag.</summary>
+		internal IEnumerable<Knoten> Eintraege(string name) => Kinder(name).Select(e => new Knoten(Db, e));
+
+		/// <summary>Der erste Eintrag dieses Namens, dessen Wert <paramref name="schluessel"/> gleich <paramref name="wert"/> ist; sonst null.</summary>
+		internal XElement Eintrag(string name, string schluessel, object wert) =>
+			Eintraege(name).FirstOrDefault(e => e.Text(schluessel) == Convert.ToString(wert, CultureInfo.InvariantCulture))?.Element;
+
+		public void Dispose()
 		{
 		}
 	}

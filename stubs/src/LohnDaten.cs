@@ -35,10 +35,10 @@ namespace RConnect.Definitions.Lohn
 		public bool IsDebugMode(PersDebugBereich bereich) => Liste("Debug").Contains(bereich.ToString());
 
 		public string GetKrankenkassenName(string betriebsnummer) =>
-			Kinder("Krankenkasse").Select(k => new Knoten(Db, k)).Where(k => k.Text("Betriebsnummer") == betriebsnummer).Select(k => k.Text("Name")).FirstOrDefault() ?? string.Empty;
+			Eintraege("Krankenkasse").FirstOrDefault(k => k.Text("Betriebsnummer") == betriebsnummer)?.Text("Name") ?? string.Empty;
 
 		public ILohnartenPlan GetLaPlan(string lohnartenPlan) =>
-			Kinder("LohnartenPlan").Where(p => (string)p.Attribute("Id") == lohnartenPlan).Select(p => new Lohnartenplan(Db, p)).FirstOrDefault();
+			Eintrag("LohnartenPlan", "Id", lohnartenPlan) is XElement plan ? new Lohnartenplan(Db, plan) : null;
 	}
 
 	internal class Lohnartenplan : Knoten, ILohnartenPlan, ILohnart
@@ -48,7 +48,7 @@ namespace RConnect.Definitions.Lohn
 		}
 
 		public ILohnart GetByNummer(int nummer, DateTime datum) =>
-			Kinder("Lohnart").Where(l => (string)l.Attribute("Nummer") == nummer.ToString()).Select(l => new Lohnartenplan(Db, l)).FirstOrDefault();
+			Eintrag("Lohnart", "Nummer", nummer) is XElement lohnart ? new Lohnartenplan(Db, lohnart) : null;
 
 		public string GetDaten(string feld) => Text(feld);
 	}
@@ -66,8 +66,7 @@ namespace RConnect.Definitions.Lohn
 
 		public bool GetLaText(uint nummer, bool flag, ref string text)
 		{
-			var eintrag = _firma.Kinder("LohnartText").Select(t => new Knoten(_firma.Db, t))
-				.FirstOrDefault(t => t.Int("Nummer") == nummer && t.Int("TextTyp") == _textTyp);
+			var eintrag = _firma.Eintraege("LohnartText").FirstOrDefault(t => t.Int("Nummer") == nummer && t.Int("TextTyp") == _textTyp);
 			if (eintrag == null)
 				return false;
 			text = eintrag.Text("Text");
@@ -82,7 +81,7 @@ namespace RConnect.Definitions.Lohn
 		}
 
 		internal static Firma Suche(Datenbank db, uint nr) =>
-			db.Elemente("Mandant").Where(m => (string)m.Attribute("Nr") == nr.ToString()).Select(m => new Firma(db, m)).FirstOrDefault();
+			db.Wurzel.Eintrag("Mandant", "Nr", nr) is XElement mandant ? new Firma(db, mandant) : null;
 
 		public int GetFirmNr() => Int("Nr");
 
@@ -95,7 +94,7 @@ namespace RConnect.Definitions.Lohn
 		public bool DoKostIntegration() => Bool("KostIntegration");
 
 		public List<string> GetKonfessionen(DateTime datum) =>
-			Kinder("Konfession").Select(k => new Knoten(Db, k))
+			Eintraege("Konfession")
 				.Where(k => (k.Text("GueltigAb") == "" || k.Datum("GueltigAb") <= datum) && (k.Text("GueltigBis") == "" || k.Datum("GueltigBis") >= datum))
 				.Select(k => k.Text("Kuerzel")).ToList();
 
@@ -104,7 +103,7 @@ namespace RConnect.Definitions.Lohn
 		public Dictionary<int, string> GetKostentraeger() => Verzeichnis("Kostentraeger");
 
 		private Dictionary<int, string> Verzeichnis(string name) =>
-			Kinder(name).Select(k => new Knoten(Db, k)).ToDictionary(k => k.Int("Nummer"), k => k.Text("Bezeichnung"));
+			Eintraege(name).ToDictionary(k => k.Int("Nummer"), k => k.Text("Bezeichnung"));
 
 		public string GetLAPlan(DateTime datum) => Text("LAPlan");
 
@@ -133,7 +132,7 @@ namespace RConnect.Definitions.Lohn
 		internal IEnumerable<Mitarbeiter> Mitarbeiter => Kinder("Personal").Select(p => new Mitarbeiter(Db, p, this));
 
 		internal ILohnBetrieb Betrieb(string interneNr) =>
-			Kinder("Betrieb").Where(b => (string)b.Attribute("InterneNr") == interneNr).Select(b => new Betrieb(Db, b)).FirstOrDefault();
+			Eintrag("Betrieb", "InterneNr", interneNr) is XElement betrieb ? new Betrieb(Db, betrieb) : null;
 	}
 
 	internal class LohnProjekt : ILohnProjekt
@@ -257,7 +256,7 @@ namespace RConnect.Definitions.Lohn
 			tabelle.Columns.Add("Bis", typeof(DateTime));
 			tabelle.Columns.Add("Schluessel", typeof(string));
 			tabelle.Columns.Add("Text", typeof(string));
-			foreach (var fehlzeit in Kinder("Fehlzeit").Select(f => new Knoten(Db, f)))
+			foreach (var fehlzeit in Eintraege("Fehlzeit"))
 			{
 				tabelle.Rows.Add(fehlzeit.Datum("Von"), fehlzeit.Datum("Bis"), fehlzeit.Text("Schluessel"), fehlzeit.Text("Text"));
 			}
@@ -369,7 +368,7 @@ namespace RConnect.Definitions.Lohn
 			hinweis = Liste("Hinweis");
 			meldungen = Liste("Meldung");
 			int position = 0;
-			return Kinder("Lohnart").Select(l => new Knoten(Db, l)).ToDictionary(l => ++position, l => new EUBPLohnart
+			return Eintraege("Lohnart").ToDictionary(l => ++position, l => new EUBPLohnart
 			{
 				Nummer = l.Text("Nummer"),
 				Name = l.Text("Name"),

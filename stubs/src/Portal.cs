@@ -15,8 +15,8 @@ namespace RConnect.Definitions
 		internal PortalNachrichtenVerwaltung(Datenbank db) => _db = db;
 
 		private IEnumerable<PortalNachricht> Nachrichten(string mandantenNr = null) =>
-			_db.Elemente("Mandant").Where(m => mandantenNr == null || (string)m.Attribute("Nr") == mandantenNr)
-				.SelectMany(m => m.Elements("PortalNachricht").Select(n => new PortalNachricht(_db, n)));
+			_db.Wurzel.Eintraege("Mandant").Where(m => mandantenNr == null || m.Text("Nr") == mandantenNr)
+				.SelectMany(m => m.Kinder("PortalNachricht").Select(n => new PortalNachricht(_db, n)));
 
 		public object GetPortalNachricht(Guid id) => Nachrichten().FirstOrDefault(n => n.Id == id);
 
@@ -35,7 +35,7 @@ namespace RConnect.Definitions
 		}
 
 		public Guid Id => Guid.Parse(Text("Id"));
-		public uint MandantNr => uint.Parse((string)Element.Parent.Attribute("Nr"));
+		public uint MandantNr => (uint)new Knoten(Db, Element.Parent).Int("Nr");
 		public string Typ => Text("Typ");
 		public string Beschreibung => Text("Beschreibung");
 		public DateTime Empfangen => Datum("Empfangen");
