@@ -40,12 +40,12 @@ namespace Lohn.Tests
 						Steuerklasse = "3", Kirchensteuerpflicht = 1, Elterneigenschaft = 1
 					},
 						E("Abrechnung", new { KVZusatzSatz = "1,70", SVTage = 30, KVTage = 30, Gesamtbrutto = "4.200,00", SVBruttoLfd = "4.200,5", LohnsteuerLfd = "-12,34", Nettobetrag = "2.750,43" },
-							W("Hinweis", "Lohnart 9999 ohne euBP-Zuordnung"),
+							W("Hinweis", "Lohnart 9999 ohne euBP-Zuordnung"), W("Meldung", "Beitragsnachweis 01.2024 nachträglich geändert"),
 							E("Lohnart", new { Nummer = "1000", Name = "Gehalt", Herkunft = "1", Verwendung = "2", KennzeichenBrutto = "J", KennzeichenSV = "J", KennzeichenUV = "N", KennzeichenSteuer = "J", KennzeichenSteuerPflicht = "J", KennzeichenPauschalsteuer = "N", BezahlteMenge = "1,00", Faktor = "4.200,00", Gesamtbetrag = "4.200,00", Steuerbetrag = "4.200,00", SVBetrag = "-4.200,00" })),
 						E("Fehlzeit", new { Von = "15.01.2024", Bis = "18.01.2024", Schluessel = "K", Text = "Krankheit" }))),
 				E("Personal", new { Nummer = 13, LaufendeNummer = 0, RvVersNr = "65010290E502" },
 					Version("01.01.2024", 1, "31.01.2024 10:00:00", new { Betrieb = 2, Betriebsnummer = "22222222", Krankenkasse = "15027365", Nachname = "Andere" },
-						E("Abrechnung", new { Gesamtbrutto = "100,00" })))));
+						E("Abrechnung", new { Gesamtbrutto = "100,00", WertguthabenWest = 1, SVLuftKVLuftDez = "100,00", SVLuftKVLuftDezOst = "10,00", SVLuftRVLuftDez = "200,00", SVLuftRVLuftDezOst = "20,00" })))));
 
 		[Fact]
 		public void Main_schreibt_DSAN_DSLA_Krankenkassen_und_Fehler_fuer_die_Betriebe_der_Liste()
@@ -93,6 +93,20 @@ namespace Lohn.Tests
 
 				Assert.Equal(new[] { "7-1", "87880235" }, db.Zeilen("krankenkassen-7-1.dat"));
 				Assert.Equal(new[] { "Mandant 7 Werk Eins (Betriebsnummer 11111111): Lohnart 9999 ohne euBP-Zuordnung" }, db.Zeilen("fehler.dat"));
+			}
+		}
+
+		[Fact]
+		public void Main_schreibt_Meldungen_als_Warnung_und_im_DBWG_West_und_Ost()
+		{
+			using (var db = Datenbank())
+			{
+				Starte(db.Pfad, "", "7", "0;5", "2024-01-01", "2024-01-31", db.Ordner, "11111111;22222222");
+
+				Assert.Equal(new[] { "Mandant 7 Werk Eins (Betriebsnummer 11111111): Beitragsnachweis 01.2024 nachträglich geändert" }, db.Zeilen("warning.dat"));
+				Assert.DoesNotContain(db.Zeilen("fehler.dat"), z => z.Contains("Beitragsnachweis"));
+				string dsla = db.Zeilen("dsla-22222222-0.dat").Single();
+				Assert.Equal("+0000011000+0000022000", new Satz(dsla).Ueberspringe(dsla.IndexOf("DBWG1") + 5 + 9 * 11).Lies(22));
 			}
 		}
 

@@ -735,7 +735,7 @@ namespace euBP
 				}
 				foreach (string text in meldungen)
 				{
-					ProtokollError(firmNr, name, version.GetBetriebsnummer(), text, true);
+					ProtokollError(firmNr, name, version.GetBetriebsnummer(), text, false);
 				}
 
 				sb.Append(eubpLohnarten.Count.ToString().Left(3).PadLeft(3, '0'));
@@ -876,16 +876,16 @@ namespace euBP
 						sb.Append(GetWert(abrechnung.GetBetrag("BetragPVWertguthaben") + abrechnung.GetBetrag("BetragPVWertguthabenOst"), 2, 11, true, false)); // 2010 SvlstInPfleg
 						sb.Append(GetWert(abrechnung.GetBetrag("BetragUVWertguthaben") + abrechnung.GetBetrag("BetragUVWertguthabenOst"), 2, 11, true, false)); // 2011 BetrWgInUv
 
-						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftKVLuftDezOst") + abrechnung.GetBetrag("SVLuftKVLuftDezOst"), 2, 11, true, true)); // 2012 SvLuftDezKv
-						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftRVLuftDezOst") + abrechnung.GetBetrag("SVLuftRVLuftDezOst"), 2, 11, true, true)); // 2013 SvLuftDezRv
+						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftKVLuftDez") + abrechnung.GetBetrag("SVLuftKVLuftDezOst"), 2, 11, true, true)); // 2012 SvLuftDezKv
+						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftRVLuftDez") + abrechnung.GetBetrag("SVLuftRVLuftDezOst"), 2, 11, true, true)); // 2013 SvLuftDezRv
 						sb.Append(GetWert(0, 2, 11, true, true)); // 2014 SvLuftDziBetr
-						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftAVLuftDezOst") + abrechnung.GetBetrag("SVLuftAVLuftDezOst"), 2, 11, true, true)); // 2015 SvLuftDezAv
-						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftPVLuftDezOst") + abrechnung.GetBetrag("SVLuftPVLuftDezOst"), 2, 11, true, true)); // 2016 SvLuftDezPv
-						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftAbgKVLuftVJOst") + abrechnung.GetBetrag("SVLuftAbgKVLuftVJOst"), 2, 11, true, false)); // 2017 SvLuftVbKv
-						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftAbgRVLuftVJOst") + abrechnung.GetBetrag("SVLuftAbgRVLuftVJOst"), 2, 11, true, false)); // 2018 SvLuftVbRv
+						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftAVLuftDez") + abrechnung.GetBetrag("SVLuftAVLuftDezOst"), 2, 11, true, true)); // 2015 SvLuftDezAv
+						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftPVLuftDez") + abrechnung.GetBetrag("SVLuftPVLuftDezOst"), 2, 11, true, true)); // 2016 SvLuftDezPv
+						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftAbgKVLuftVJ") + abrechnung.GetBetrag("SVLuftAbgKVLuftVJOst"), 2, 11, true, false)); // 2017 SvLuftVbKv
+						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftAbgRVLuftVJ") + abrechnung.GetBetrag("SVLuftAbgRVLuftVJOst"), 2, 11, true, false)); // 2018 SvLuftVbRv
 						sb.Append(GetWert(0, 2, 11, true, false)); // 2019 SvLuftVbBetrag
-						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftAbgAVLuftVJOst") + abrechnung.GetBetrag("SVLuftAbgAVLuftVJOst"), 2, 11, true, false)); // 2020 SvLuftVbAv
-						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftAbgPVLuftVJOst") + abrechnung.GetBetrag("SVLuftAbgPVLuftVJOst"), 2, 11, true, false)); // 2021 SvLuftVbPv
+						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftAbgAVLuftVJ") + abrechnung.GetBetrag("SVLuftAbgAVLuftVJOst"), 2, 11, true, false)); // 2020 SvLuftVbAv
+						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftAbgPVLuftVJ") + abrechnung.GetBetrag("SVLuftAbgPVLuftVJOst"), 2, 11, true, false)); // 2021 SvLuftVbPv
 						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftStammWGSVAGRest") + abrechnung.GetBetrag("SVLuftStammWGSVAGRestOst"), 2, 11, true, true)); // 2022 SvLuftAgWgr
 						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftStammWGSVAGRestOst"), 2, 11, true, true)); // 2023 SvLuftAgWgrOst
 						sb.Append(GetWert(abrechnung.GetBetrag("SVLuftStammWGSVAGRest"), 2, 11, true, true)); // 2024 SvLuftAgWgrWst
