@@ -115,6 +115,7 @@ namespace Lohn.Tests
 
 			var lohnbase = DataProviderFactory.CreateLohnbaseXsdDataProvider(Schema("Lohnbase.xsd"));
 			Assert.Equal("halber Beitrag", lohnbase.FindSimpleTypeByName("RvSchluesselSType").GetEnumerationText("3"));
+			Assert.Equal("d'", lohnbase.FindSimpleTypeByName("VorsatzwortSType").GetEnumerationText("d'"));
 		}
 
 		[Fact]
