@@ -121,5 +121,16 @@ namespace Lohn.Tests
 				Assert.Equal("7-2".PadRight(100) + "13-0", new Satz(db.Zeilen("dsla-22222222-1.dat").Single()).Ueberspringe(60).Lies(104));
 			}
 		}
+
+		[Fact]
+		public void Main_nimmt_ein_Wahrheitswort_als_Name_DB_wie_einen_leeren_Namen()
+		{
+			using (var db = Datenbank())
+			{
+				Starte(db.Pfad, "true", "7", "1;1", "2024-01-01", "2024-01-31", db.Ordner, "22222222");
+
+				Assert.Single(db.Zeilen("dsla-22222222-1.dat"));
+			}
+		}
 	}
 }

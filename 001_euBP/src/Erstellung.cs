@@ -143,6 +143,7 @@ namespace euBP
 													}
 													if (betriebKeyDsan != betriebKey || i == versionen.Count - 1)
 													{
+														betriebKeyDsan = betriebKey;
 														string dsanZeile = ErzeugeDSAN(version, personal, ref knappschaftCompare, firmNr, betriebKeyName);
 														if (!dsan.ContainsKey(betriebKey))
 														{

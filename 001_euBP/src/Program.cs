@@ -25,7 +25,6 @@ namespace euBP
                 if (bool.TryParse(lmoz, out _))
                 {
                     lmoz = string.Empty;
-                    i--;
                 }
                 uint rb_abrMonat = uint.Parse(args[i++]);
                 string[] periodeitems = ((string)args[i++]).Split(';');
