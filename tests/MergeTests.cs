@@ -99,11 +99,14 @@ namespace Lohn.Tests
 		[Fact]
 		public void ModelsToPersonal_uebernimmt_genau_die_gewaehlten_Werte_und_wandelt_Texte_in_Codes()
 		{
-			var zeilen = new[] { "Name.Familienname", "Geburtsdaten.Geburtsland", "Steuerdaten.Lohnsteuerklasse", "SvDaten.Rentenversicherung.RvSchluessel", "Hauptbeschaeftigung", "Adresse.Land" }
+			var zeilen = new[] { "Name.Familienname", "Geburtsdaten.Geburtsland", "Steuerdaten.Lohnsteuerklasse", "SvDaten.Rentenversicherung.RvSchluessel", "Hauptbeschaeftigung", "Adresse.Land",
+				"Steuerdaten.Lohnsteuerfaktor", "Steuerdaten.Kinderfreibetrag" }
 				.Select(f => Zeile(Lohnkonto + f)).ToList();
 			zeilen[2].ValueUse = zeilen[2].ValueIntern;
 			zeilen[3].IsNotAccept = true;
 			zeilen[3].ValueUse = zeilen[3].ValueIntern;
+			zeilen[6].ValueUse = "0,8";
+			zeilen[7].ValueUse = "";
 
 			var personal = MapperFactory.CreateModelsToPersonalMapper<Personal>(1, Id, new DateTime(2024, 3, 1), zeilen, _xsd).Map();
 
@@ -118,6 +121,8 @@ namespace Lohn.Tests
 			Assert.Equal(HauptbeschaeftigungSType.Item2, konto.Hauptbeschaeftigung);
 			Assert.Equal(LaenderkennzeichenSType.D, konto.Adresse.Land);
 			Assert.False(konto.Urlaub.UrlaubsanspruchSpecified);
+			Assert.Equal(0.8m, konto.Steuerdaten.Lohnsteuerfaktor);
+			Assert.False(konto.Steuerdaten.KinderfreibetragSpecified);
 		}
 
 		[Fact]

@@ -122,6 +122,18 @@ namespace Lohn.Tests
 		}
 
 		[Fact]
+		public void Find_gibt_leeren_Kinderfreibetrag_und_Faktor_nicht_an()
+		{
+			using (Datenbank(Mitarbeiter("5", 0, Version("01.03.2024", 1, Werte(("Steuerklasse", "4"))))))
+			{
+				var steuer = Provider().Find<PersonalKundeMandantArbeitnehmerLohnkontoSteuerdaten>(1, 5, 0, 1, 3, 2024);
+
+				Assert.False(steuer.KinderfreibetragSpecified);
+				Assert.False(steuer.LohnsteuerfaktorSpecified);
+			}
+		}
+
+		[Fact]
 		public void Find_liefert_null_ohne_Mandant_Mitarbeiter_oder_Version()
 		{
 			using (Datenbank(Max()))

@@ -74,8 +74,8 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
 			model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, "Lohnsteuerfaktor"))).SingleOrDefault();
 			if (model != null)
 			{
-				bool success = true;
-				result.Lohnsteuerfaktor = (decimal)model.ValueUse;
+				bool success;
+				result.Lohnsteuerfaktor = model.ValueUse.ToNullableDecimal(out success).GetValueOrDefault();
 				result.LohnsteuerfaktorSpecified = success;
 				model = null;
 			}
@@ -84,8 +84,9 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
 			model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, "Kinderfreibetrag"))).SingleOrDefault();
 			if (model != null)
 			{
-				result.Kinderfreibetrag = (decimal)model.ValueUse;
-				result.KinderfreibetragSpecified = true;
+				bool success;
+				result.Kinderfreibetrag = model.ValueUse.ToNullableDecimal(out success).GetValueOrDefault();
+				result.KinderfreibetragSpecified = success;
 				model = null;
 			}
 

@@ -185,7 +185,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                 "Nachweisdatum",
                 _extern.Nachweisdatum.ToObject(_extern.NachweisdatumSpecified),
                 _intern.Nachweisdatum.ToObject(_intern.NachweisdatumSpecified),
-                PersonalXsdDataProvider.FindSimpleTypeByElementName("Kind"))
+                PersonalXsdDataProvider.FindSimpleTypeByElementName("Nachweisdatum"))
             {
                 ImportGroupId = _extern.Id
             };

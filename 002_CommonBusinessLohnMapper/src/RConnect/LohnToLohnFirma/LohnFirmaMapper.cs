@@ -38,7 +38,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToLohnFirma
                 isHauptbetriebSpecified = true,
                 isHauptbetrieb = true
             });
-            if (lohnfirma.features.All(f => f.description != "payroll.hybrid"))
+            if (lohnfirma.features == null || lohnfirma.features.All(f => f.description != "payroll.hybrid"))
             {
               LohnFirmaBetriebes.AddRange(this._betriebsstaettenMapper.MapToList());
             }

@@ -31,16 +31,16 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             bool isLohnsteuerfaktor = false;
             if(steuer.Lohnsteuerklasse == LohnsteuerklasseSType.Item4)
             {
-              isLohnsteuerfaktor = true;
               decimal tmp;
-              Decimal.TryParse(this.PersonalVersion.Daten("Faktor§3"), out tmp);
+              isLohnsteuerfaktor = Decimal.TryParse(this.PersonalVersion.Daten("Faktor§3"), out tmp);
               steuer.Lohnsteuerfaktor = tmp;
             }
             
             steuer.LohnsteuerfaktorSpecified = isLohnsteuerfaktor;
 
-            steuer.Kinderfreibetrag = Decimal.Parse(this.PersonalVersion.Daten("AnzKiFreibetr"));
-            steuer.KinderfreibetragSpecified = true;
+            bool isKinderfreibetragSpecified;
+            steuer.Kinderfreibetrag = this.PersonalVersion.Daten("AnzKiFreibetr").ToNullableDecimal(out isKinderfreibetragSpecified).GetValueOrDefault();
+            steuer.KinderfreibetragSpecified = isKinderfreibetragSpecified;
 
             bool isSteuerfreibetragMonatSpecified;
             steuer.SteuerfreibetragMonat = this.PersonalVersion.Daten("StFreibetrMon").ToNullableDecimal(out isSteuerfreibetragMonatSpecified);
