@@ -36,6 +36,9 @@ namespace Lohn.Tests
 				Assert.Equal(new[] { 1, 2 }, gehaelter.Select(g => g.Einheit));
 				Assert.Equal(new[] { 1234.56m, 99.5m }, gehaelter.Select(g => g.Betrag));
 				Assert.Equal(new[] { 3, 0 }, gehaelter.Select(g => g.Zahlperiode));
+
+				File.WriteAllLines(pfad, new[] { "NetworkMemberId;LohnartId;Lohnart;GueltigAb;Einheit;Betrag", "nm-4;LA-4;2300;2024-06-01;1;zehn" });
+				Assert.Throws<FormatException>(() => GehaltErfassung.CreateFromCsv(pfad));
 			}
 			finally
 			{

@@ -128,6 +128,7 @@ namespace Lohn.Tests
 		[Fact]
 		public void ModelsToImport_liefert_die_Importsaetze_die_der_Lohn_uebernimmt()
 		{
+			Zeile(Lohnkonto + "Steuerdaten.Kinderfreibetrag").ValueUse = "1.5";
 			var imports = MapperFactory.CreateModelsToImportMapper<IEnumerable<Import>>(1, Id, new DateTime(2024, 3, 1), "0", _zeilen, _xsd).Map();
 
 			var werte = imports.Select(i => $"{i.Name}{(i.PositionSpecified ? "#" + i.Position : "")}{(i.GruppenId != null ? "@" + i.GruppenId : "")}={i.Value}").ToList();

@@ -107,6 +107,25 @@ namespace Lohn.Tests
 		}
 
 		[Fact]
+		public void Staatsan_csv_mit_Kopfzeile_gibt_die_Schluessel_der_gueltigen_Zeilen()
+		{
+			string csv = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "import", "lohn", "staatsan.csv");
+			string inhalt = File.ReadAllText(csv);
+			File.WriteAllText(csv, "Schluessel;Staatsangehoerigkeit;Staat;;Kuerzel;;;GueltigAb;GueltigBis;;\r\n" + inhalt);
+			try
+			{
+				var laender = (LaenderkennzeichenXsdSimpleTypeRestriction)DataProviderFactory.CreatePersonalXsdDataProvider(Schema("Personal.xsd"), Schema("Lohnbase.xsd"))
+					.FindSimpleTypeByElementName("Geburtsland").Restriction;
+
+				Assert.Equal("137", laender.GetLaenderschluessel(LaenderkennzeichenSType.I));
+			}
+			finally
+			{
+				File.WriteAllText(csv, inhalt);
+			}
+		}
+
+		[Fact]
 		public void LohnFirma_und_Lohnbase_Provider_lesen_die_mitgelieferten_Schemas()
 		{
 			var firma = DataProviderFactory.CreateLohnFirmaXsdDataProvider(Schema("LohnFirma.xsd"), Schema("Lohnbase.xsd"));

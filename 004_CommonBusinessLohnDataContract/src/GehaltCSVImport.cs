@@ -183,8 +183,9 @@ namespace Common.Business.Lohn.Data.Contract
 
                             gehaltErfassung.GehaltList.Add(gehalt);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            throw new FormatException($"Ungültige Gehaltszeile in {path}: {line}", ex);
                         }
                     }
 

@@ -37,9 +37,10 @@ namespace Common.Business.Lohn.Data.Contract
                                 if (zl != null)
                                 {
                                     string[] cols = zl.Split(';');
+                                    DateTime gueltigBis, gueltigAb;
                                     if (cols.Length >= 11
-                                        && DateTime.ParseExact(cols[8], "dd.MM.yyyy", myCInfo) >= time
-                                        && DateTime.ParseExact(cols[7], "dd.MM.yyyy", myCInfo) <= time)
+                                        && DateTime.TryParseExact(cols[8], "dd.MM.yyyy", myCInfo, DateTimeStyles.None, out gueltigBis) && gueltigBis >= time
+                                        && DateTime.TryParseExact(cols[7], "dd.MM.yyyy", myCInfo, DateTimeStyles.None, out gueltigAb) && gueltigAb <= time)
                                     {
                                         if (cols[0].Length < 3)
                                         {

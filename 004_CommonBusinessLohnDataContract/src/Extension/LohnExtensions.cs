@@ -117,10 +117,11 @@ namespace Common.Business.Lohn.Data.Extension
                 case ushort _:
                 case uint _:
                 case ulong _:
+                    return Convert.ToString(value, CultureInfo.InvariantCulture);
                 case short _:
                 case int _:
                 case long _:
-                    return Convert.ToString(value, CultureInfo.InvariantCulture);
+                    return Convert.ToInt64(value) < 0 ? null : Convert.ToString(value, CultureInfo.InvariantCulture);
                 default:
                     return null;
             }
@@ -225,7 +226,8 @@ namespace Common.Business.Lohn.Data.Extension
                 case string text:
                     if (string.IsNullOrWhiteSpace(text))
                         return null;
-                    if (decimal.TryParse(text.Trim(), NumberStyles.Number, Deutsch, out decimal result) ||
+                    // Ohne Komma ist ein Punkt kein Tausenderpunkt, sondern der Dezimalpunkt eines invarianten Textes.
+                    if (decimal.TryParse(text.Trim(), text.Contains(",") ? NumberStyles.Number : NumberStyles.Number & ~NumberStyles.AllowThousands, Deutsch, out decimal result) ||
                         decimal.TryParse(text.Trim(), NumberStyles.Number, CultureInfo.InvariantCulture, out result))
                     {
                         success = true;
