@@ -203,6 +203,7 @@ namespace Lohn.Tests
 				Assert.Equal(new[] { "Firma=1", "TelefonNummer=089 999", "KindVorname=Lena" }, dokument.Elements().Select(i => $"{i.Attribute("Name").Value}={i.Attribute("Value").Value}"));
 				Assert.Equal("2", dokument.Elements().ElementAt(1).Attribute("Position").Value);
 				Assert.Equal("k-1", dokument.Elements().Last().Attribute("GruppenId").Value);
+				Assert.Equal(3, Provider().Import(1, imports.ToArray()));
 				Assert.Throws<ArgumentException>(() => Provider().Import(1, new System.Collections.Generic.List<Import>()));
 				Assert.Throws<ArgumentNullException>(() => Provider().Import(1, null));
 				Assert.Throws<InvalidOperationException>(() => Provider().Import(2, imports));

@@ -13,10 +13,13 @@ namespace Lohn.Tests
 
 		private const string TestSchema = @"<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'>
   <xs:element name='Mitarbeiter' type='MitarbeiterCType' />
+  <xs:element name='NummerSType' type='NummerSType' />
+  <xs:simpleType name='stufeSType'><xs:restriction base='xs:string' /></xs:simpleType>
   <xs:complexType name='MitarbeiterCType'>
     <xs:sequence>
       <xs:element name='Nummer' type='NummerSType' />
       <xs:element name='Stufe' type='StufeSType' />
+      <xs:element name='Vertreter' type='MitarbeiterCType' minOccurs='0' />
     </xs:sequence>
   </xs:complexType>
   <xs:simpleType name='BasisNummerSType'>
@@ -59,7 +62,8 @@ namespace Lohn.Tests
 
 				var mitarbeiter = xsd.FindElementByName("mitarbeiter");
 				Assert.Equal("MitarbeiterCType", mitarbeiter.ComplexType.Name);
-				Assert.Equal(new[] { "Nummer", "Stufe" }, xsd.FindComplexTypeByName("MitarbeiterCType").Sequence.Elements.Select(e => e.Name));
+				Assert.Equal(new[] { "Nummer", "Stufe", "Vertreter" }, xsd.FindComplexTypeByName("MitarbeiterCType").Sequence.Elements.Select(e => e.Name));
+				Assert.Same(mitarbeiter.ComplexType, mitarbeiter.ComplexType.Sequence.Elements.Last().ComplexType);
 
 				var stufe = xsd.FindSimpleTypeByElementName("Mitarbeiter", "Stufe");
 				Assert.Equal("niedrig", stufe.GetEnumerationText("1"));

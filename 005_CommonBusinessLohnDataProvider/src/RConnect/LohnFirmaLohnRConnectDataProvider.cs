@@ -536,7 +536,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                     ILohnFirma iLohnFirma =
                         iLohnGlobal.GetLohnFirma(mandantenNr);
 
-                    return iLohnFirma.GetKonfessionen(datum);
+                    return iLohnFirma?.GetKonfessionen(datum);
                 }
             }
         }
@@ -653,6 +653,11 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                     ILohnFirma iLohnFirma =
                         iLohnGlobal.GetLohnFirma(mandantenNr);
 
+                    if (iLohnFirma == null)
+                    {
+                        return null;
+                    }
+
                     // Kostenstellen und Kostentraeger einlesen
                     // wenn die Kostenintegration eingeschaltet ist muss die Kostenstruktur aus RMetis gelesen werden
                     Dictionary<Int32, String> kostenstelleListValue;
@@ -705,6 +710,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                     }
                     else
                     {
+                        metisProject?.Dispose();
                         kostenstelleListValue = iLohnFirma.GetKostenstellen();
                         kostentraegerListValue = iLohnFirma.GetKostentraeger();
                     }

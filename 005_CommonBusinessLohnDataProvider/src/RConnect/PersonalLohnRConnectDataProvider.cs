@@ -96,7 +96,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
 
             using (var writer = importDocument.CreateWriter())
             {
-                _importSerializer.Serialize(writer, imports);
+                _importSerializer.Serialize(writer, imports.ToList());
             }
 
             return Import(mandantenNr, importDocument, IsKanzlei, Veranlagungsjahr);

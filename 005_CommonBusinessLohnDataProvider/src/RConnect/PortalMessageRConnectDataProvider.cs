@@ -277,7 +277,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                     var infoFilename = BuildPath(directoryPath, neuerMitarbeiter.Datei.Value);
                     if (!string.IsNullOrEmpty(infoFilename) && File.Exists(infoFilename))
                     {
-                        var file = new FileStream(infoFilename, FileMode.Open, FileAccess.Read, FileShare.Read);
+                        using (var file = new FileStream(infoFilename, FileMode.Open, FileAccess.Read, FileShare.Read))
                         if (file != null)
                         {
                             var ser = new XmlSerializer(typeof(Personal));
@@ -644,6 +644,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
             var result = ReadStruktur(directoryPath);
             if (result == null)
             {
+                Directory.Delete(directoryPath, true);
                 return null;
             }
 

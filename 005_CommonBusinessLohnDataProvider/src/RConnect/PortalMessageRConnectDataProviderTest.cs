@@ -231,7 +231,8 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                             string path = Path.Combine(struktur.DirectoryPath, datei.Datei.Value);
                             if (!string.IsNullOrEmpty(path) && File.Exists(path))
                             {
-                                if (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read) is FileStream fileStream && fileStream != null)
+                                using (var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                                if (fileStream != null)
                                 {
                                     var serializer = new XmlSerializer(typeof(Common.Business.Lohn.Data.Contract.Personal));
                                     Common.Business.Lohn.Data.Contract.Personal personal = (Common.Business.Lohn.Data.Contract.Personal)serializer.Deserialize(fileStream);

@@ -109,9 +109,9 @@ namespace Common.Business.Lohn.Data.Provider.Xsd
 			XElement xElement = null;
 
 			if (!string.IsNullOrWhiteSpace(typeName))
-				xElement = FindXElementByName(typeName);
+				xElement = FindXElementByName(typeName, XNameElementComplexType);
 			else
-				xElement = FindXElementByName(complexTypeName);
+				xElement = FindXElementByName(complexTypeName, XNameElementComplexType);
 
 			if (xElement == null)
 				return null;
@@ -130,7 +130,7 @@ namespace Common.Business.Lohn.Data.Provider.Xsd
 			if (string.IsNullOrWhiteSpace(elementName))
 				return null;
 
-			var xElement = FindXElementByName(elementName);
+			var xElement = FindXElementByName(elementName, XNameElementElement);
 			if (xElement == null)
 				return null;
 
@@ -154,9 +154,9 @@ namespace Common.Business.Lohn.Data.Provider.Xsd
 			XElement xElement = null;
 
 			if (!string.IsNullOrWhiteSpace(typeName))
-				xElement = FindXElementByName(typeName);
+				xElement = FindXElementByName(typeName, XNameElementSimpleType);
 			else
-				xElement = FindXElementByName(simpleTypeName);
+				xElement = FindXElementByName(simpleTypeName, XNameElementSimpleType);
 
 			if (xElement == null)
 				return null;
@@ -199,16 +199,17 @@ namespace Common.Business.Lohn.Data.Provider.Xsd
 			return null;
 		}
 
-		private XElement FindXElementByName(string name)
+		private XElement FindXElementByName(string name, XName kind)
 		{
 			if (string.IsNullOrWhiteSpace(name))
 				return null;
 
-			return _xsd.Descendants().Where(p => p != null
+			var xElements = _xsd.Descendants(kind).Where(p => p != null
 												 && p.HasAttributes
 												 && p.Attribute(XNameAttributeName) != null
 												 && !string.IsNullOrWhiteSpace(p.Attribute(XNameAttributeName).Value)
-												 && p.Attribute(XNameAttributeName).Value.Equals(name, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
+												 && p.Attribute(XNameAttributeName).Value.Equals(name, StringComparison.OrdinalIgnoreCase));
+			return xElements.FirstOrDefault(p => p.Attribute(XNameAttributeName).Value == name) ?? xElements.FirstOrDefault();
 		}
 
 		private XsdAnnotation MapToAnnotation(XsdObject parent, XElement xElement)
@@ -360,7 +361,13 @@ namespace Common.Business.Lohn.Data.Provider.Xsd
 			if (!string.IsNullOrWhiteSpace(element.TypeName))
 			{
 				element.SimpleType = FindSimpleType(element, element.TypeName);
-				element.ComplexType = FindComplexType(element, element.TypeName);
+				// Ein rekursiver Typ (der eines umgebenden Elements) wird nicht noch einmal gelesen, sondern wiederverwendet.
+				string prefix;
+				var typeName = GetNameFromTypeName(element.TypeName, out prefix);
+				var umgebend = parent;
+				while (umgebend != null && !(umgebend is XsdComplexType && typeName != null && typeName.Equals(((XsdComplexType)umgebend).Name)))
+					umgebend = umgebend.Parent;
+				element.ComplexType = umgebend as XsdComplexType ?? FindComplexType(element, element.TypeName);
 			}
 
 			return element;
