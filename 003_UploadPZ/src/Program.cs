@@ -168,6 +168,11 @@ namespace UploadPZ
 
             if (_Lib == null || _LohnGlobal == null)
             {
+                // Eine geöffnete Bibliothek ohne Lohn wird vor dem Ersatz freigegeben
+                _context?.Dispose();
+                _context = null;
+                _Lib?.UnLock();
+                _Lib?.Dispose();
                 string installDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 _Lib = (IBOLibrary)Assembly
                     .LoadFrom(Path.Combine(installDir, "rconnect.dll"))
