@@ -151,7 +151,9 @@ namespace UploadPZ
             ILohnGlobal _LohnGlobal = null;
             try
             {
-                _LohnGlobal = _Lib.GetGlobalProjectData(ProjektSachgebiet.Lohn, RCDefAction.NONE) as ILohnGlobal;
+                // Ohne Lohn wie bei einem Fehler: die Bibliothek wird unten freigegeben und ersetzt
+                _LohnGlobal = _Lib.GetGlobalProjectData(ProjektSachgebiet.Lohn, RCDefAction.NONE) as ILohnGlobal
+                    ?? throw new InvalidOperationException("Keine Lohn-Daten in der Bibliothek.");
             }
             catch (Exception)
             {
@@ -168,11 +170,6 @@ namespace UploadPZ
 
             if (_Lib == null || _LohnGlobal == null)
             {
-                // Eine geöffnete Bibliothek ohne Lohn wird vor dem Ersatz freigegeben
-                _context?.Dispose();
-                _context = null;
-                _Lib?.UnLock();
-                _Lib?.Dispose();
                 string installDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 _Lib = (IBOLibrary)Assembly
                     .LoadFrom(Path.Combine(installDir, "rconnect.dll"))
