@@ -13,7 +13,7 @@ namespace Lohn.Tests
 		public const string PersonalNamespace = "http://www.dorrinex.de/Lohnportal/Schnittstelle/2010/XMLSchema";
 
 		[Fact]
-		public void CreateFromCsv_liest_die_Gehaltszeilen_bis_zur_ersten_Leerzeile()
+		public void CreateFromCsv_liest_die_Gehaltszeilen_auch_nach_einer_Leerzeile()
 		{
 			string pfad = Path.GetTempFileName();
 			File.WriteAllLines(pfad, new[]
@@ -29,13 +29,13 @@ namespace Lohn.Tests
 			{
 				var gehaelter = GehaltErfassung.CreateFromCsv(pfad).GehaltList;
 
-				Assert.Equal(new[] { "nm-1", "nm-2" }, gehaelter.Select(g => g.NetworkMemberId));
-				Assert.Equal(new[] { "LA-1", "LA-2" }, gehaelter.Select(g => g.LohnartId));
-				Assert.Equal(new[] { 2000, 2100 }, gehaelter.Select(g => g.Lohnart));
-				Assert.Equal(new DateTime?[] { new DateTime(2024, 3, 1), new DateTime(2024, 4, 15) }, gehaelter.Select(g => g.GueltigAb));
-				Assert.Equal(new[] { 1, 2 }, gehaelter.Select(g => g.Einheit));
-				Assert.Equal(new[] { 1234.56m, 99.5m }, gehaelter.Select(g => g.Betrag));
-				Assert.Equal(new[] { 3, 0 }, gehaelter.Select(g => g.Zahlperiode));
+				Assert.Equal(new[] { "nm-1", "nm-2", "nm-3" }, gehaelter.Select(g => g.NetworkMemberId));
+				Assert.Equal(new[] { "LA-1", "LA-2", "LA-3" }, gehaelter.Select(g => g.LohnartId));
+				Assert.Equal(new[] { 2000, 2100, 2200 }, gehaelter.Select(g => g.Lohnart));
+				Assert.Equal(new DateTime?[] { new DateTime(2024, 3, 1), new DateTime(2024, 4, 15), new DateTime(2024, 5, 1) }, gehaelter.Select(g => g.GueltigAb));
+				Assert.Equal(new[] { 1, 2, 1 }, gehaelter.Select(g => g.Einheit));
+				Assert.Equal(new[] { 1234.56m, 99.5m, 10m }, gehaelter.Select(g => g.Betrag));
+				Assert.Equal(new[] { 3, 0, 0 }, gehaelter.Select(g => g.Zahlperiode));
 
 				File.WriteAllLines(pfad, new[] { "NetworkMemberId;LohnartId;Lohnart;GueltigAb;Einheit;Betrag", "nm-4;LA-4;2300;2024-06-01;1;zehn" });
 				Assert.Throws<FormatException>(() => GehaltErfassung.CreateFromCsv(pfad));

@@ -84,7 +84,7 @@ namespace Common.Business.Lohn.Data.Contract
 
                 var line = reader.ReadLine(); // erste zeile überspringen.
                 line = reader.ReadLine();
-                while (!string.IsNullOrEmpty(line))
+                while (line != null)
                 {
                     var colCol = r.Matches(line);
                     if (colCol.Count >= 6)
