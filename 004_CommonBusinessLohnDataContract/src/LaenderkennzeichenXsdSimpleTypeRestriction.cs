@@ -158,7 +158,7 @@ namespace Common.Business.Lohn.Data.Contract
             Laenderkennzeichen item = GetLaenderkennzeichen(value);
             if (item == null)
             {
-                return -1;
+                return Laenderkennzeichen.LaenderschluesselUnknown;
             }
             return item.LaenderschluesselAsInt;
         }
