@@ -168,7 +168,7 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToLohnImport
                             {
                                 var laenderschluessel = xsdSimpleTypeRestriction.GetLaenderschluesselAsInt(laenderkennzeichen);
 
-                                if (laenderschluessel != -1)
+                                if (laenderschluessel != Laenderkennzeichen.LaenderschluesselUnknown)
                                 {
                                     imports.Add(new Import(model.ImportName, $"{laenderschluessel}"));
                                 }

@@ -136,8 +136,8 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
 
             if (wert != null)
             {
-                geburtsdaten.Geburtsnamenszusatz = wert.ValueUse.ToEnum<NamenszusatzSType>(out bool geburtsnamenszusatzzKonvertiert);
-                geburtsdaten.GeburtsnamenszusatzSpecified = geburtsnamenszusatzzKonvertiert;
+                geburtsdaten.Geburtsnamenszusatz = wert.ValueUse.ToEnum<NamenszusatzSType>(out bool geburtsnamenszusatzKonvertiert);
+                geburtsdaten.GeburtsnamenszusatzSpecified = geburtsnamenszusatzKonvertiert;
 
                 wert = null;
             }
@@ -158,7 +158,7 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
 
             #endregion
 
-            return (T)(object)geburtsdaten;
+            return (T)geburtsdaten;
         }
 
         #endregion

@@ -104,7 +104,7 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
 
             #endregion
 
-            return (T)(object)krankenversicherung;
+            return (T)krankenversicherung;
         }
 
         #endregion

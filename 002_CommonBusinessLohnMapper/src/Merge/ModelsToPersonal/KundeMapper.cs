@@ -63,7 +63,7 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
 
             kunde.Mandant = this._mandantMapper.MapToArray();
 
-            return (T)(object)kunde;
+            return (T)kunde;
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
         /// <returns><see cref="T"/></returns>
         public override T MapLazy()
         {
-            return (T)(object)new PersonalKunde();
+            return (T)new PersonalKunde();
         }
 
         #endregion

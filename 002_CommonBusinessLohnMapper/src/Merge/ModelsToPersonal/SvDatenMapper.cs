@@ -61,16 +61,16 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
             model = Models.Where(p => p != null && p.Id.Equals($"{ModelId}.Statuskennzeichen")).SingleOrDefault();
             if (model != null)
             {
-                svDaten.Statuskennzeichen = GetEnumerationValue(model).ToEnumByXmlEnumAttribute<StatuskennzeichenSType>(out bool _1);
-                svDaten.StatuskennzeichenSpecified = _1;
+                svDaten.Statuskennzeichen = GetEnumerationValue(model).ToEnumByXmlEnumAttribute<StatuskennzeichenSType>(out bool statuskennzeichenKonvertiert);
+                svDaten.StatuskennzeichenSpecified = statuskennzeichenKonvertiert;
                 model = null;
             }
 
             model = Models.Where(p => p != null && p.Id.Equals($"{ModelId}.Personengruppe")).SingleOrDefault();
             if (model != null)
             {
-                svDaten.Personengruppe = GetEnumerationValue(model).ToEnum<PersonengruppeSType>(out bool _2);
-                svDaten.PersonengruppeSpecified = _2;
+                svDaten.Personengruppe = GetEnumerationValue(model).ToEnum<PersonengruppeSType>(out bool personengruppeKonvertiert);
+                svDaten.PersonengruppeSpecified = personengruppeKonvertiert;
                 model = null;
             }
 
@@ -91,32 +91,32 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
             model = Models.Where(p => p != null && p.Id.Equals($"{ModelId}.Schulabschluss")).SingleOrDefault();
             if (model != null)
             {
-                svDaten.Schulabschluss = GetEnumerationValue(model).ToEnum<SchulabschlussSType>(out bool _3);
-                svDaten.SchulabschlussSpecified = _3;
+                svDaten.Schulabschluss = GetEnumerationValue(model).ToEnum<SchulabschlussSType>(out bool schulabschlussKonvertiert);
+                svDaten.SchulabschlussSpecified = schulabschlussKonvertiert;
                 model = null;
             }
 
             model = Models.Where(p => p != null && p.Id.Equals($"{ModelId}.Berufsausbildung")).SingleOrDefault();
             if (model != null)
             {
-                svDaten.Berufsausbildung = GetEnumerationValue(model).ToEnum<BerufsausbildungSType>(out bool _4);
-                svDaten.BerufsausbildungSpecified = _4;
+                svDaten.Berufsausbildung = GetEnumerationValue(model).ToEnum<BerufsausbildungSType>(out bool berufsausbildungKonvertiert);
+                svDaten.BerufsausbildungSpecified = berufsausbildungKonvertiert;
                 model = null;
             }
 
             model = Models.Where(p => p != null && p.Id.Equals($"{ModelId}.Arbeitnehmerueberlassung")).SingleOrDefault();
             if (model != null)
             {
-                svDaten.Arbeitnehmerueberlassung = GetEnumerationValue(model).ToEnum<ArbeitnehmerueberlassungSType>(out bool _5);
-                svDaten.ArbeitnehmerueberlassungSpecified = _5;
+                svDaten.Arbeitnehmerueberlassung = GetEnumerationValue(model).ToEnum<ArbeitnehmerueberlassungSType>(out bool arbeitnehmerueberlassungKonvertiert);
+                svDaten.ArbeitnehmerueberlassungSpecified = arbeitnehmerueberlassungKonvertiert;
                 model = null;
             }
 
             model = Models.Where(p => p != null && p.Id.Equals($"{ModelId}.Vertragsform")).SingleOrDefault();
             if (model != null)
             {
-                svDaten.Vertragsform = GetEnumerationValue(model).ToEnum<VertragsformSType>(out bool _6);
-                svDaten.VertragsformSpecified = _6;
+                svDaten.Vertragsform = GetEnumerationValue(model).ToEnum<VertragsformSType>(out bool vertragsformKonvertiert);
+                svDaten.VertragsformSpecified = vertragsformKonvertiert;
                 model = null;
             }
 

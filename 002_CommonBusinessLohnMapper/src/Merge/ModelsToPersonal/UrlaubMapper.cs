@@ -31,16 +31,16 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
             model = Models.Where(p => p != null && p.Id.Equals($"{ModelId}.Urlaubsanspruch")).SingleOrDefault();
             if (model != null)
             {
-                urlaub.Urlaubsanspruch = model.ValueUse.ToNullableDecimal(out bool _1);
-                urlaub.UrlaubsanspruchSpecified = _1;
+                urlaub.Urlaubsanspruch = model.ValueUse.ToNullableDecimal(out bool urlaubsanspruchKonvertiert);
+                urlaub.UrlaubsanspruchSpecified = urlaubsanspruchKonvertiert;
                 model = null;
             }
 
             model = Models.Where(p => p != null && p.Id.Equals($"{ModelId}.Sonderurlaub")).SingleOrDefault();
             if (model != null)
             {
-                urlaub.Sonderurlaub = model.ValueUse.ToNullableDecimal(out bool _2);
-                urlaub.SonderurlaubSpecified = _2;
+                urlaub.Sonderurlaub = model.ValueUse.ToNullableDecimal(out bool sonderurlaubKonvertiert);
+                urlaub.SonderurlaubSpecified = sonderurlaubKonvertiert;
                 model = null;
             }
 

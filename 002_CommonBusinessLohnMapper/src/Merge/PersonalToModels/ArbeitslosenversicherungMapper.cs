@@ -69,7 +69,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "AvSchluessel",
                     "AVSchl",
                     typeof(AvSchluesselSType),
-                    10,
+                    Constants.Groups.GroupIdSoz2,
                     "Arbeitslosenversicherung",
                     GetEnumerationText("AvSchluessel", _extern.AvSchluessel.ToValue(_extern.AvSchluesselSpecified)),
                     GetEnumerationText("AvSchluessel", _intern.AvSchluessel.ToValue(_intern.AvSchluesselSpecified)),

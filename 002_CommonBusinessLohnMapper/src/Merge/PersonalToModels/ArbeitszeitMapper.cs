@@ -34,7 +34,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             }
         }
         #endregion Constructors
-        #region IPersonalToModelMapper Members
+        #region IMapper Members
 
         protected override string PersonalPropertyName
         {
@@ -57,13 +57,13 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                                           "Wochenarbeitszeit",
                                           "WoechAZ",
                                           typeof(decimal),
-                                          2,
+                                          Constants.Groups.GroupIdPers2,
                                           "Wochenarbeitszeit",
                                           _extern.Wochenarbeitszeit.ToObject(_extern.WochenarbeitszeitSpecified),
                                           _intern.Wochenarbeitszeit.ToObject(_intern.WochenarbeitszeitSpecified),
                                           this.PersonalXsdDataProvider.FindSimpleTypeByElementName("Wochenarbeitszeit")),
                        }.AsEnumerable();
         }
-        #endregion IPersonalToModelMapper Members
+        #endregion IMapper Members
     }
 }

@@ -34,7 +34,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             }
         }
         #endregion Constructors
-        #region IPersonalToModelMapper Members
+        #region IMapper Members
 
         protected override string PersonalPropertyName
         {
@@ -57,7 +57,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                                               "StrasseHausnummer",
                                               "Strasse",
                                               typeof(string),
-                                              1,
+                                              Constants.Groups.GroupIdPers1,
                                               "Straße",
                                               _extern.StrasseHausnummer,
                                               _intern.StrasseHausnummer,
@@ -66,7 +66,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                                               "Adresszusatz",
                                               "Anschriftzusatz",
                                               typeof(string),
-                                              1,
+                                              Constants.Groups.GroupIdPers1,
                                               "Anschriftenzusatz",
                                               _extern.Adresszusatz,
                                               _intern.Adresszusatz,
@@ -76,7 +76,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                                               "Postleitzahl",
                                               "PLZ",
                                               typeof(string),
-                                              1,
+                                              Constants.Groups.GroupIdPers1,
                                               "PLZ",
                                               _extern.Postleitzahl,
                                               _intern.Postleitzahl,
@@ -86,7 +86,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                                              "Ort",
                                              "Ort",
                                              typeof(string),
-                                             1,
+                                             Constants.Groups.GroupIdPers1,
                                              "Ort",
                                               _extern.Ort,
                                               _intern.Ort,
@@ -99,7 +99,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                                           "Land",
                                           "Nation",
                                           typeof(LaenderkennzeichenSType),
-                                          1,
+                                          Constants.Groups.GroupIdPers1,
                                           "Nation",
                                           xsdSimpleType?.GetEnumerationText(_extern.Land.ToValue(_extern.LandSpecified)),
                                           xsdSimpleType?.GetEnumerationText(_intern.Land.ToValue(_intern.LandSpecified)),
@@ -107,6 +107,6 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 
             return (T)result.AsEnumerable();
         }
-        #endregion IPersonalToModelMapper Members
+        #endregion IMapper Members
     }
 }

@@ -33,27 +33,27 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
         {
             new MergeModel(
                 $"{ModelId}.{nameof(BankverbindungCType.Bankleitzahl)}", nameof(BankverbindungCType.Bankleitzahl),
-                "ANBLZ", typeof(string), 16, "Bankleitzahl", _extern.Bankleitzahl, _intern.Bankleitzahl,
+                "ANBLZ", typeof(string), Constants.Groups.GroupIdZv, "Bankleitzahl", _extern.Bankleitzahl, _intern.Bankleitzahl,
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(PersonalPropertyName,
                     nameof(BankverbindungCType.Bankleitzahl))),
             new MergeModel(
                 $"{ModelId}.{nameof(BankverbindungCType.Kontonummer)}", nameof(BankverbindungCType.Kontonummer),
-                "ANKontonr", typeof(string), 16, "Kontonummer", _extern.Kontonummer, _intern.Kontonummer,
+                "ANKontonr", typeof(string), Constants.Groups.GroupIdZv, "Kontonummer", _extern.Kontonummer, _intern.Kontonummer,
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(PersonalPropertyName,
                     nameof(BankverbindungCType.Kontonummer))),
             new MergeModel(
                 $"{ModelId}.{nameof(BankverbindungCType.Iban)}", nameof(BankverbindungCType.Iban), "ANIBAN",
-                typeof(string), 16, "IBAN", _extern.Iban, _intern.Iban,
+                typeof(string), Constants.Groups.GroupIdZv, "IBAN", _extern.Iban, _intern.Iban,
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(PersonalPropertyName,
                     nameof(BankverbindungCType.Iban))),
             new MergeModel(
                 $"{ModelId}.{nameof(BankverbindungCType.Bic)}", nameof(BankverbindungCType.Bic), "ANSWIFTBIC",
-                typeof(string), 16, "SWIFT-BIC", _extern.Bic, _intern.Bic,
+                typeof(string), Constants.Groups.GroupIdZv, "SWIFT-BIC", _extern.Bic, _intern.Bic,
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(PersonalPropertyName,
                     nameof(BankverbindungCType.Bic))),
             new MergeModel(
                 $"{ModelId}.{nameof(BankverbindungCType.Kontoinhaber)}", nameof(BankverbindungCType.Kontoinhaber),
-                "ANKontoinhaber", typeof(string), 16, "Kontoinhaber", _extern.Kontoinhaber, _intern.Kontoinhaber,
+                "ANKontoinhaber", typeof(string), Constants.Groups.GroupIdZv, "Kontoinhaber", _extern.Kontoinhaber, _intern.Kontoinhaber,
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(PersonalPropertyName,
                     nameof(BankverbindungCType.Kontoinhaber)))
         }.AsEnumerable();

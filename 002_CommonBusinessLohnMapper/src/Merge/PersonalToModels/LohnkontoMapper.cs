@@ -57,25 +57,25 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             _steuerdatenMapper = new SteuerdatenMapper<IEnumerable<MergeModel>>(ModelId, _extern.Steuerdaten, _intern.Steuerdaten, personalXsdDataProvider);
             _svDatenMapper = new SvDatenMapper<IEnumerable<MergeModel>>(ModelId, _extern.SvDaten, _intern.SvDaten, personalXsdDataProvider);
             _kindMapper = new List<KindMapper<IEnumerable<MergeModel>>>();
-            var x = 1;
+            var kindNr = 1;
             if (_extern.Kinder != null)
             {
-                foreach (var kindE in _extern.Kinder)
+                foreach (var kindExtern in _extern.Kinder)
                 {
-                    PersonalKundeMandantArbeitnehmerLohnkontoKind kindI = null;
+                    PersonalKundeMandantArbeitnehmerLohnkontoKind kindIntern = null;
                     if (_intern.Kinder != null)
                     {
                         foreach (var item in _intern.Kinder)
                         {
-                            if (item.Id == kindE.Id)
+                            if (item.Id == kindExtern.Id)
                             {
-                                kindI = item;
+                                kindIntern = item;
                                 break;
                             }
                         }
                     }
-                    _kindMapper.Add(new KindMapper<IEnumerable<MergeModel>>(ModelId, kindE, kindI, personalXsdDataProvider, x));
-                    x++;
+                    _kindMapper.Add(new KindMapper<IEnumerable<MergeModel>>(ModelId, kindExtern, kindIntern, personalXsdDataProvider, kindNr));
+                    kindNr++;
                 }
             }
             _urlaubMapper = new UrlaubMapper<IEnumerable<MergeModel>>(ModelId, _extern.Urlaub, _intern.Urlaub, personalXsdDataProvider);
@@ -130,7 +130,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "Familienstand", 
                     "Familienstand", 
                     typeof(bool),
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Verheiratet",
                     _extern.Familienstand.ToObject(_extern.FamilienstandSpecified),
                     _intern.Familienstand.ToObject(_intern.FamilienstandSpecified),
@@ -142,7 +142,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "Eintritt", 
                     "Eintritt", 
                     typeof(DateTime),
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Eintrittsdatum",
                     _extern.Eintritt.ToObject(_extern.EintrittSpecified),
                     _intern.Eintritt.ToObject(_intern.EintrittSpecified),
@@ -154,7 +154,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "Austritt", 
                     "Austritt", 
                     typeof(DateTime),
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Austrittsdatum",
                     _extern.Austritt.ToObject(_extern.AustrittSpecified),
                     _intern.Austritt.ToObject(_intern.AustrittSpecified),
@@ -166,7 +166,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "Staatsangehoerigkeit", 
                     "StaatsangehNr", 
                     typeof(StaatsangehoerigkeitSType), 
-                    6,
+                    Constants.Groups.GroupIdSoz1,
                     "Staatsangehörigkeit",
                     GetEnumerationText("Staatsangehoerigkeit", _extern.Staatsangehoerigkeit.ToValue(_extern.StaatsangehoerigkeitSpecified)), 
                     GetEnumerationText("Staatsangehoerigkeit", _intern.Staatsangehoerigkeit.ToValue(_intern.StaatsangehoerigkeitSpecified)), 
@@ -179,7 +179,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "AufenthaltsgenehmigungVon", 
                     "AufenthaltVon", 
                     typeof(DateTime),
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Aufenthaltsgenehmigung von",
                     _extern.AufenthaltsgenehmigungVon.ToObject(_extern.AufenthaltsgenehmigungVonSpecified),
                     _intern.AufenthaltsgenehmigungVon.ToObject(_intern.AufenthaltsgenehmigungVonSpecified),
@@ -191,7 +191,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "AufenthaltsgenehmigungBis", 
                     "AufenthaltBis", 
                     typeof(DateTime),
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Aufenthaltsgenehmigung bis",
                     _extern.AufenthaltsgenehmigungBis.ToObject(_extern.AufenthaltsgenehmigungBisSpecified),
                     _intern.AufenthaltsgenehmigungBis.ToObject(_intern.AufenthaltsgenehmigungBisSpecified),
@@ -203,7 +203,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "ArbeitserlaubnisVon", 
                     "ArbErlaubnVon", 
                     typeof(DateTime),
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Arbeitserlaubnis von",
                     _extern.ArbeitserlaubnisVon.ToObject(_extern.ArbeitserlaubnisVonSpecified),
                     _intern.ArbeitserlaubnisVon.ToObject(_intern.ArbeitserlaubnisVonSpecified),
@@ -215,7 +215,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "ArbeitserlaubnisBis", 
                     "ArbErlaubnBis", 
                     typeof(DateTime),
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Arbeitserlaubnis bis",
                     _extern.ArbeitserlaubnisBis.ToObject(_extern.ArbeitserlaubnisBisSpecified),
                     _intern.ArbeitserlaubnisBis.ToObject(_intern.ArbeitserlaubnisBisSpecified),
@@ -227,7 +227,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "ImmatrikulationVon", 
                     "ImmatrikuliertVon", 
                     typeof(DateTime),
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Immatrikulation von",
                     _extern.ImmatrikulationVon.ToObject(_extern.ImmatrikulationVonSpecified),
                     _intern.ImmatrikulationVon.ToObject(_intern.ImmatrikulationVonSpecified),
@@ -239,7 +239,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "ImmatrikulationBis", 
                     "ImmatrikuliertBis", 
                     typeof(DateTime),
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Immatrikulation bis",
                     _extern.ImmatrikulationBis.ToObject(_extern.ImmatrikulationBisSpecified),
                     _intern.ImmatrikulationBis.ToObject(_intern.ImmatrikulationBisSpecified),
@@ -252,7 +252,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "TelefonNummer", 
                     1,
                     typeof(string), 
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Telefon 1",
                     _extern.Telefonnummer1,
                     _intern.Telefonnummer1,
@@ -265,7 +265,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "TelefonNummer", 
                     2,
                     typeof(string), 
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Telefon 2",
                     _extern.Telefonnummer2,
                     _intern.Telefonnummer2,
@@ -278,7 +278,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "FaxNummer", 
                     1,
                     typeof(string), 
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Telefax",
                     _extern.Telefaxnummer,
                     _intern.Telefaxnummer,
@@ -291,7 +291,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "MobiltelefonNummer", 
                     1,
                     typeof(string), 
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Mobil 1",
                     _extern.Mobil1,
                     _intern.Mobil1,
@@ -304,7 +304,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "MobiltelefonNummer", 
                     2,
                     typeof(string), 
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "Mobil 2",
                     _extern.Mobil2,
                     _intern.Mobil2,
@@ -317,7 +317,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "EmailAdresse", 
                     1,
                     typeof(string), 
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "E-Mail 1",
                     _extern.EMail1,
                     _intern.EMail1,
@@ -330,7 +330,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "EmailAdresse", 
                     2,
                     typeof(string), 
-                    1,
+                    Constants.Groups.GroupIdPers1,
                     "E-Mail 2",
                     _extern.EMail2,
                     _intern.EMail2,
@@ -342,7 +342,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "Hauptbeschaeftigung", 
                     "Nebenbeschaeftigung", 
                     typeof(HauptbeschaeftigungSType),
-                    4,
+                    Constants.Groups.GroupIdSteuer1,
                     "Hauptbeschäftigung",
                     GetEnumerationText("Hauptbeschaeftigung", _extern.Hauptbeschaeftigung.ToValue(_extern.HauptbeschaeftigungSpecified)),
                     GetEnumerationText("Hauptbeschaeftigung", _intern.Hauptbeschaeftigung.ToValue(_intern.HauptbeschaeftigungSpecified)),
@@ -354,7 +354,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "Auszahlungsart", 
                     "ZahlungsartPZ", 
                     typeof(AuszahlungsartSType),
-                    16,
+                    Constants.Groups.GroupIdZv,
                     "Zahlungsart",
                     GetEnumerationText("Auszahlungsart", _extern.Auszahlungsart.ToValue(_extern.AuszahlungsartSpecified)),
                     GetEnumerationText("Auszahlungsart", _intern.Auszahlungsart.ToValue(_intern.AuszahlungsartSpecified)),
@@ -366,7 +366,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "hasRVBefreiungsbescheinigung", 
                     "BefreiungRV2013", 
                     typeof(bool),
-                    10,
+                    Constants.Groups.GroupIdSoz2,
                     "Befreiung RV2013",
                     _extern.hasRVBefreiungsbescheinigung.ToObject(_extern.hasRVBefreiungsbescheinigungSpecified),
                     _intern.hasRVBefreiungsbescheinigung.ToObject(_intern.hasRVBefreiungsbescheinigungSpecified),
@@ -378,7 +378,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "BetriebBetriebsnummer",
                     "AbwBetriebsstaette",
                     typeof(string),
-                    11,
+                    Constants.Groups.GroupIdSoz3,
                     "abweichende Betriebsnummer",
                     _extern.BetriebBetriebsnummer,
                     _intern.BetriebBetriebsnummer,
@@ -390,7 +390,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "BetriebBezeichnung",
                     "AbwBetriebsstaetteBez",
                     typeof(string),
-                    11,
+                    Constants.Groups.GroupIdSoz3,
                     "abweichende Betriebsstätte",
                     _extern.BetriebBezeichnung,
                     _intern.BetriebBezeichnung,

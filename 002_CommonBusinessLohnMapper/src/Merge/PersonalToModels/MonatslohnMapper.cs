@@ -49,7 +49,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Monatslohn.Betrag)}",
                     null,
                     typeof(decimal),
-                    999,
+                    Constants.Groups.GroupIdNotAccept,
                     "Monatslohn",
                     _extern.Betrag.ToObject(_extern.BetragSpecified),
                     null

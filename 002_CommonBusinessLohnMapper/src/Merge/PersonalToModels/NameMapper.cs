@@ -33,11 +33,11 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
         {
             return (T)new List<MergeModel>
             {
-                new MergeModel($"{ModelId}.{"Vorname"}", "Vorname", "Vorname",typeof(string), 1, "Vorname", _extern.Vorname, _intern.Vorname, PersonalXsdDataProvider.FindSimpleTypeByElementName("Vorname")),
-                new MergeModel($"{ModelId}.{"Familienname"}", "Familienname", "Name", typeof(string), 1, "Name", _extern.Familienname, _intern.Familienname, PersonalXsdDataProvider.FindSimpleTypeByElementName("Familienname")),
-                new MergeModel($"{ModelId}.{"Namenszusatz"}", "Namenszusatz", "Zusatz", typeof(NamenszusatzSType), 1, "Namenszusatz", _extern.Namenszusatz.ToValue(_extern.NamenszusatzSpecified), _intern.Namenszusatz.ToValue(_intern.NamenszusatzSpecified), PersonalXsdDataProvider.FindSimpleTypeByElementName("Namenszusatz")),
-                new MergeModel($"{ModelId}.{"Vorsatzwort"}", "Vorsatzwort", "Vorsatz", typeof(VorsatzwortSType), 1, "Vorsatzwort", _extern.Vorsatzwort.ToValue(_extern.VorsatzwortSpecified), _intern.Vorsatzwort.ToValue(_intern.VorsatzwortSpecified), PersonalXsdDataProvider.FindSimpleTypeByElementName("Vorsatzwort")),
-                new MergeModel($"{ModelId}.{"Titel"}", "Titel", "Titel", typeof(string), 1, "Titel", _extern.Titel, _intern.Titel, PersonalXsdDataProvider.FindSimpleTypeByElementName("Titel")),
+                new MergeModel($"{ModelId}.Vorname", "Vorname", "Vorname",typeof(string), Constants.Groups.GroupIdPers1, "Vorname", _extern.Vorname, _intern.Vorname, PersonalXsdDataProvider.FindSimpleTypeByElementName("Vorname")),
+                new MergeModel($"{ModelId}.Familienname", "Familienname", "Name", typeof(string), Constants.Groups.GroupIdPers1, "Name", _extern.Familienname, _intern.Familienname, PersonalXsdDataProvider.FindSimpleTypeByElementName("Familienname")),
+                new MergeModel($"{ModelId}.Namenszusatz", "Namenszusatz", "Zusatz", typeof(NamenszusatzSType), Constants.Groups.GroupIdPers1, "Namenszusatz", _extern.Namenszusatz.ToValue(_extern.NamenszusatzSpecified), _intern.Namenszusatz.ToValue(_intern.NamenszusatzSpecified), PersonalXsdDataProvider.FindSimpleTypeByElementName("Namenszusatz")),
+                new MergeModel($"{ModelId}.Vorsatzwort", "Vorsatzwort", "Vorsatz", typeof(VorsatzwortSType), Constants.Groups.GroupIdPers1, "Vorsatzwort", _extern.Vorsatzwort.ToValue(_extern.VorsatzwortSpecified), _intern.Vorsatzwort.ToValue(_intern.VorsatzwortSpecified), PersonalXsdDataProvider.FindSimpleTypeByElementName("Vorsatzwort")),
+                new MergeModel($"{ModelId}.Titel", "Titel", "Titel", typeof(string), Constants.Groups.GroupIdPers1, "Titel", _extern.Titel, _intern.Titel, PersonalXsdDataProvider.FindSimpleTypeByElementName("Titel")),
             }.AsEnumerable<MergeModel>();
         }
     }

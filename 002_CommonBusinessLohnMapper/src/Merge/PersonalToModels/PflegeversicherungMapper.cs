@@ -35,7 +35,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung.PvPrvGesamtbeitrag)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung.PvPrvGesamtbeitrag),
-                "FrwPVBeitrag", typeof(decimal), 10, "Gesamtbetrag PV",
+                "FrwPVBeitrag", typeof(decimal), Constants.Groups.GroupIdSoz2, "Gesamtbetrag PV",
                 _extern.PvPrvGesamtbeitrag.ToObject(_extern.PvPrvGesamtbeitragSpecified),
                 _intern.PvPrvGesamtbeitrag.ToObject(_intern.PvPrvGesamtbeitragSpecified),
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(
@@ -43,7 +43,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung.Basisabsicherung)}",
                 $"{PersonalPropertyName}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung.Basisabsicherung)}",
-                "ANPrivPV", typeof(decimal), 10, "Basisabsicherung PV",
+                "ANPrivPV", typeof(decimal), Constants.Groups.GroupIdSoz2, "Basisabsicherung PV",
                 _extern.Basisabsicherung.ToObject(_extern.BasisabsicherungSpecified),
                 _intern.Basisabsicherung.ToObject(_intern.BasisabsicherungSpecified),
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(PersonalPropertyName,
@@ -51,7 +51,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung.Elterneigenschaft)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung.Elterneigenschaft),
-                "PVZuschlKinderlosBefr", typeof(bool), 6, "Elterneigenschaft liegt vor",
+                "PVZuschlKinderlosBefr", typeof(bool), Constants.Groups.GroupIdSoz1, "Elterneigenschaft liegt vor",
                 _extern.Elterneigenschaft.ToObject(_extern.ElterneigenschaftSpecified),
                 _intern.Elterneigenschaft.ToObject(_intern.ElterneigenschaftSpecified),
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(
@@ -59,7 +59,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung.PvSchluessel)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung.PvSchluessel), "PVSchl",
-                typeof(PvSchluesselSType), 10, "Pflegeversicherung",
+                typeof(PvSchluesselSType), Constants.Groups.GroupIdSoz2, "Pflegeversicherung",
                 GetEnumerationText(nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung.PvSchluessel),
                     _extern.PvSchluessel.ToValue(_extern.PvSchluesselSpecified)),
                 GetEnumerationText(nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung.PvSchluessel),

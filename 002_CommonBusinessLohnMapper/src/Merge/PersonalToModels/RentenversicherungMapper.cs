@@ -35,7 +35,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvSchluessel)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvSchluessel), "RVSchl",
-                typeof(RvSchluesselSType), 10, "Rentenversicherung",
+                typeof(RvSchluesselSType), Constants.Groups.GroupIdSoz2, "Rentenversicherung",
                 GetEnumerationText(nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvSchluessel),
                     _extern.RvSchluessel.ToValue(_extern.RvSchluesselSpecified)),
                 GetEnumerationText(nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvSchluessel),
@@ -45,7 +45,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvFrwZusatzzahlung)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung.RvFrwZusatzzahlung),
-                "HVBeitrag", typeof(decimal), 10, "HV Beitrag",
+                "HVBeitrag", typeof(decimal), Constants.Groups.GroupIdSoz2, "HV Beitrag",
                 _extern.RvFrwZusatzzahlung.ToObject(_extern.RvFrwZusatzzahlungSpecified),
                 _intern.RvFrwZusatzzahlung.ToObject(_intern.RvFrwZusatzzahlungSpecified),
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(

@@ -36,7 +36,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbPersonengruppe)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbPersonengruppe), "SchBePersgruppe",
-                typeof(SBPersonengruppeSType), 7, "Personengruppe",
+                typeof(SBPersonengruppeSType), Constants.Groups.GroupIdSoz11, "Personengruppe",
                 GetEnumerationText(nameof(_extern.SbPersonengruppe),
                     _extern.SbPersonengruppe.ToValue(_extern.SbPersonengruppeSpecified)),
                 GetEnumerationText(nameof(_intern.SbPersonengruppe),
@@ -45,7 +45,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbWochenarbeitszeit)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbWochenarbeitszeit),
-                "SchBeWoArbeitz", typeof(SBWochenarbeitszeitSType), 7, "Wochenarbeitszeit",
+                "SchBeWoArbeitz", typeof(SBWochenarbeitszeitSType), Constants.Groups.GroupIdSoz11, "Wochenarbeitszeit",
                 GetEnumerationText(nameof(_extern.SbWochenarbeitszeit),
                     _extern.SbWochenarbeitszeit.ToValue(_extern.SbWochenarbeitszeitSpecified)),
                 GetEnumerationText(nameof(_intern.SbWochenarbeitszeit),
@@ -54,7 +54,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.Dienststelle)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.Dienststelle), "SchBeDienststel",
-                typeof(DienststelleSType), 7, "Dienststelle",
+                typeof(DienststelleSType), Constants.Groups.GroupIdSoz11, "Dienststelle",
                 GetEnumerationText(nameof(_extern.Dienststelle),
                     _extern.Dienststelle.ToValue(_extern.DienststelleSpecified)),
                 GetEnumerationText(nameof(_intern.Dienststelle),
@@ -63,36 +63,36 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.DienststelleSitz)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.DienststelleSitz), "SchBeSitz",
-                typeof(string), 7, "Sitz", _extern.DienststelleSitz, _intern.DienststelleSitz,
+                typeof(string), Constants.Groups.GroupIdSoz11, "Sitz", _extern.DienststelleSitz, _intern.DienststelleSitz,
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(nameof(_extern.DienststelleSitz))),
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.Aktenzeichen)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.Aktenzeichen), "SchBeAktzeichen",
-                typeof(string), 7, "Aktenzeichen", _extern.Aktenzeichen, _intern.Aktenzeichen,
+                typeof(string), Constants.Groups.GroupIdSoz11, "Aktenzeichen", _extern.Aktenzeichen, _intern.Aktenzeichen,
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(nameof(_extern.Aktenzeichen))),
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbGueltigAb)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbGueltigAb), "SchBeGueltigAb",
-                typeof(DateTime), 7, "Gültig ab", _extern.SbGueltigAb.ToObject(_extern.SbGueltigAbSpecified),
+                typeof(DateTime), Constants.Groups.GroupIdSoz11, "Gültig ab", _extern.SbGueltigAb.ToObject(_extern.SbGueltigAbSpecified),
                 _intern.SbGueltigAb.ToObject(_intern.SbGueltigAbSpecified),
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(nameof(_extern.SbGueltigAb))),
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbGueltigBis)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbGueltigBis), "SchBeGueltigBis",
-                typeof(DateTime), 7, "Gültig bis", _extern.SbGueltigBis.ToObject(_extern.SbGueltigBisSpecified),
+                typeof(DateTime), Constants.Groups.GroupIdSoz11, "Gültig bis", _extern.SbGueltigBis.ToObject(_extern.SbGueltigBisSpecified),
                 _intern.SbGueltigBis.ToObject(_intern.SbGueltigBisSpecified),
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(nameof(_extern.SbGueltigBis))),
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbAusbildungsbeginn)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbAusbildungsbeginn),
-                "SchBeAusbBeginn", typeof(DateTime), 7, "Ausbildungsbeginn",
+                "SchBeAusbBeginn", typeof(DateTime), Constants.Groups.GroupIdSoz11, "Ausbildungsbeginn",
                 _extern.SbAusbildungsbeginn.ToObject(_extern.SbAusbildungsbeginnSpecified),
                 _intern.SbAusbildungsbeginn.ToObject(_intern.SbAusbildungsbeginnSpecified),
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(nameof(_extern.SbAusbildungsbeginn))),
             new MergeModel(
                 $"{ModelId}.{nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbAusbildungsende)}",
                 nameof(PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung.SbAusbildungsende), "SchBeAusbEnde",
-                typeof(DateTime), 7, "Ausbildungsende", _extern.SbAusbildungsende.ToObject(_extern.SbAusbildungsendeSpecified),
+                typeof(DateTime), Constants.Groups.GroupIdSoz11, "Ausbildungsende", _extern.SbAusbildungsende.ToObject(_extern.SbAusbildungsendeSpecified),
                 _intern.SbAusbildungsende.ToObject(_intern.SbAusbildungsendeSpecified),
                 PersonalXsdDataProvider.FindSimpleTypeByElementName(nameof(_extern.SbAusbildungsende)))
         }.AsEnumerable();

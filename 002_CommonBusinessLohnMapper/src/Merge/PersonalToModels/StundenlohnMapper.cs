@@ -64,7 +64,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     "Lohnsatz",
                     i + 1,
                     typeof(decimal),
-                    2,
+                    Constants.Groups.GroupIdPers2,
                     "Stundenlohn",
                     externItem.Betrag.ToObject(externItem.BetragSpecified),
                     internItem.Betrag.ToObject(internItem.BetragSpecified),

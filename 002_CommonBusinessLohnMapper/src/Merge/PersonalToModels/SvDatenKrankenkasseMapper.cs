@@ -51,7 +51,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                 $"{PersonalPropertyName}.{nameof(Krankenkasse.Betriebsnummer)}",
                 "KVKasseBetrNr",
                 typeof(string),
-                10,
+                Constants.Groups.GroupIdSoz2,
                 "Betriebsnummer der Krankenkasse",
                 _extern.Betriebsnummer,
                 _intern.Betriebsnummer,
@@ -60,11 +60,11 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             enumerable.Add(betriebsnummer);
 
             var krankenkassenname = new MergeModel(
-                $"{ModelId}.{"Name"}",
-                $"{PersonalPropertyName}.{"Name"}",
+                $"{ModelId}.Name",
+                $"{PersonalPropertyName}.Name",
                 "KVKasseBez",
                 typeof(string),
-                10,
+                Constants.Groups.GroupIdSoz2,
                 "Name der Krankenkasse",
                 GetKrankenkassenname(_extern.Betriebsnummer),
                 GetKrankenkassenname(_intern.Betriebsnummer),

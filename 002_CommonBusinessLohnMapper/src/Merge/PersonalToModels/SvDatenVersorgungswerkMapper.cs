@@ -50,7 +50,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                 $"{PersonalPropertyName}.{nameof(Versorgungswerk.Betriebsnummer)}",
                 "RVKasseBetrNr",
                 typeof(string),
-                10,
+                Constants.Groups.GroupIdSoz2,
                 "Betriebsnummer des Versorgungswerks",
                 _extern.Betriebsnummer,
                 _intern.Betriebsnummer,
@@ -59,11 +59,11 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
             enumerable.Add(betriebsnummer);
 
             var krankenkassenname = new MergeModel(
-                $"{ModelId}.{"Name"}",
-                $"{PersonalPropertyName}.{"Name"}",
+                $"{ModelId}.Name",
+                $"{PersonalPropertyName}.Name",
                 "RVKasseBez",
                 typeof(string),
-                10,
+                Constants.Groups.GroupIdSoz2,
                 "Name des Versorgungswerks",
                 GetKrankenkassenname(_extern.Betriebsnummer),
                 GetKrankenkassenname(_intern.Betriebsnummer),

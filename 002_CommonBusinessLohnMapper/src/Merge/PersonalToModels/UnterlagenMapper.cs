@@ -49,7 +49,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.lohnsteuerabzug)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Bescheinigung für den Lohnsteuerabzug",
                     _extern.lohnsteuerabzug.ToObject(_extern.lohnsteuerabzugSpecified),
                     null
@@ -59,7 +59,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.vwlvertrag)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "VWL-Vertrag",
                     _extern.vwlvertrag.ToObject(_extern.vwlvertragSpecified),
                     null
@@ -69,7 +69,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.altersvorsorgevertrag)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Altersvorsorgevertrag",
                     _extern.altersvorsorgevertrag.ToObject(_extern.altersvorsorgevertragSpecified),
                     null
@@ -79,7 +79,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.pfaendungsverfuegung)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Pfändungsverfügung",
                     _extern.pfaendungsverfuegung.ToObject(_extern.pfaendungsverfuegungSpecified),
                     null
@@ -89,7 +89,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.geburtsnachweis)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Geburtsnachweis Kind",
                     _extern.geburtsnachweis.ToObject(_extern.geburtsnachweisSpecified),
                     null
@@ -99,7 +99,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.bescheinigungGesKasse)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Mitgliedsbescheinigung gesetzliche Krankenkasse",
                     _extern.bescheinigungGesKasse.ToObject(_extern.bescheinigungGesKasseSpecified),
                     null
@@ -109,7 +109,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.beitragPrivKasse)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Beitragsbescheinigung private KV",
                     _extern.beitragPrivKasse.ToObject(_extern.beitragPrivKasseSpecified),
                     null
@@ -119,7 +119,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.Basisabsicherung",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Bescheinigung Basisabsicherung private KV",
                     _extern.basisabsicherung.ToObject(_extern.basisabsicherungSpecified),
                     null
@@ -129,7 +129,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.Versorgungswerk",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Mitgliedsbescheinigung Versorgungswerk",
                     _extern.versorgungswerk.ToObject(_extern.versorgungswerkSpecified),
                     null
@@ -139,7 +139,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.befreiungRv)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Befreiungsbescheinigung RV",
                     _extern.befreiungRv.ToObject(_extern.befreiungRvSpecified),
                     null
@@ -149,7 +149,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.verdienstabrechnung)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Verdienstabrechnungen bei weiteren Beschäftigungen",
                     _extern.verdienstabrechnung.ToObject(_extern.verdienstabrechnungSpecified),
                     null
@@ -159,7 +159,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.immatrikulation)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Immatrikulationsbescheinigung",
                     _extern.immatrikulation.ToObject(_extern.immatrikulationSpecified),
                     null
@@ -169,7 +169,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.arbeitserlaubnis)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Arbeitserlaubnis",
                     _extern.arbeitserlaubnis.ToObject(_extern.arbeitserlaubnisSpecified),
                     null
@@ -179,7 +179,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.aufenthaltsgenehmigung)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Aufenthaltsgenehmigung",
                     _extern.aufenthaltsgenehmigung.ToObject(_extern.aufenthaltsgenehmigungSpecified),
                     null
@@ -189,7 +189,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.schwerbehindertenausweis)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Schwerbehindertenausweis",
                     _extern.schwerbehindertenausweis.ToObject(_extern.schwerbehindertenausweisSpecified),
                     null
@@ -199,7 +199,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
                     $"{PersonalPropertyName}.{nameof(Unterlagen.arbeitsvertrag)}",
                     null,
                     typeof(bool),
-                    998,
+                    Constants.Groups.GroupIdUnterlagen,
                     "Arbeitsvertrag",
                     _extern.arbeitsvertrag.ToObject(_extern.arbeitsvertragSpecified),
                     null

@@ -44,7 +44,7 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
         }
         #endregion Constructors
 
-        #region IPersonalToModelMapper Members
+        #region IMapper Members
 
         protected override string PersonalPropertyName
         {
@@ -129,6 +129,6 @@ namespace Common.Business.Lohn.Mapper.Merge.PersonalToModels
 
             return (T)result.AsEnumerable();
         }
-        #endregion IPersonalToModelMapper Members
+        #endregion IMapper Members
     }
 }

@@ -28,8 +28,8 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToLohnFirma
         public override T Map()
         {
             var lohnfirma = (LohnFirma)this.MapLazy();
-            var LohnFirmaBetriebes = new List<LohnFirmaBetrieb>();
-            LohnFirmaBetriebes.Add(new LohnFirmaBetrieb()
+            var betriebe = new List<LohnFirmaBetrieb>();
+            betriebe.Add(new LohnFirmaBetrieb()
             {
                 Name = this.Firma.GetDaten("Name1"),
                 Betriebsnummer = Convert.ToString(Firma.GetDaten("Betriebsnr")),
@@ -40,9 +40,9 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToLohnFirma
             });
             if (lohnfirma.features == null || lohnfirma.features.All(f => f.description != "payroll.hybrid"))
             {
-              LohnFirmaBetriebes.AddRange(this._betriebsstaettenMapper.MapToList());
+              betriebe.AddRange(this._betriebsstaettenMapper.MapToList());
             }
-            lohnfirma.Betrieb = LohnFirmaBetriebes.ToArray();
+            lohnfirma.Betrieb = betriebe.ToArray();
 
             return (T)lohnfirma;
         }

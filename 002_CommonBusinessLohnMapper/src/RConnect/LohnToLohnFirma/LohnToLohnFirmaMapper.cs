@@ -13,7 +13,7 @@ using Common.Business.Lohn.Data.Extension;
 using Common.Business.Lohn.Data.Provider.Contract;
 using Common.Business.Lohn.Mapper.Contract;
 using RConnect.Definitions;
-using lib = RConnect.Definitions.Lohn;
+using RConnect.Definitions.Lohn;
 
 namespace Common.Business.Lohn.Mapper.RConnect.LohnToLohnFirma
 {
@@ -21,7 +21,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToLohnFirma
     {
         private ILohnFirmaXsdDataProvider _lohnFirmaXsdDataProvider;
         private IMandant _mandant;
-        private lib.ILohnFirma _firma;
+        private ILohnFirma _firma;
         protected DateTime _abrechnungsMonat;
         protected PredefinedLicense? _feature;
         protected List<PredefinedFeature> _teilFeatures;
@@ -34,7 +34,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToLohnFirma
 
         internal LohnToLohnFirmaMapper(
             IMandant mandant,
-            lib.ILohnFirma firma,
+            ILohnFirma firma,
             DateTime abrechnungsMonat,
             PredefinedLicense? feature,
             List<PredefinedFeature> teilFeatures,
@@ -73,7 +73,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToLohnFirma
             get { return _mandant; }
         }
 
-        protected lib.ILohnFirma Firma
+        protected ILohnFirma Firma
         {
             get { return _firma; }
         }

@@ -53,7 +53,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             geburtsdaten.Geburtsvorsatzwort = PersonalVersion.Daten("GebVorsatz").ToEnum<VorsatzwortSType>(out vorsatzwort);
             geburtsdaten.GeburtsvorsatzwortSpecified = vorsatzwort;
 
-            return (T) (object) geburtsdaten;
+            return (T) geburtsdaten;
         }
     }
 }

@@ -19,20 +19,20 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
 
         public override T MapLazy()
         {
-            bool privversgesamt;
-            bool culPrivv;
-            bool emkv;
+            bool isKvPrvGesamtbeitrag;
+            bool isBasisabsicherung;
+            bool isKvSchluessel;
 
-            return (T) (object) new PersonalKundeMandantArbeitnehmerLohnkontoSvDatenKrankenversicherung
+            return (T) new PersonalKundeMandantArbeitnehmerLohnkontoSvDatenKrankenversicherung
             {
-                KvPrvGesamtbeitrag = PersonalVersion.Daten("FrwKVBeitrag").ToNullableDecimal(out privversgesamt),
-                KvPrvGesamtbeitragSpecified = privversgesamt,
+                KvPrvGesamtbeitrag = PersonalVersion.Daten("FrwKVBeitrag").ToNullableDecimal(out isKvPrvGesamtbeitrag),
+                KvPrvGesamtbeitragSpecified = isKvPrvGesamtbeitrag,
 
-                Basisabsicherung = PersonalVersion.Daten("ANPrivKV").ToNullableDecimal(out culPrivv),
-                BasisabsicherungSpecified = culPrivv,
+                Basisabsicherung = PersonalVersion.Daten("ANPrivKV").ToNullableDecimal(out isBasisabsicherung),
+                BasisabsicherungSpecified = isBasisabsicherung,
 
-                KvSchluessel = PersonalVersion.Daten("KVSchl").ToEnumByXmlEnumAttribute<KvSchluesselSType>(out emkv),
-                KvSchluesselSpecified = emkv
+                KvSchluessel = PersonalVersion.Daten("KVSchl").ToEnumByXmlEnumAttribute<KvSchluesselSType>(out isKvSchluessel),
+                KvSchluesselSpecified = isKvSchluessel
             };
         }
     }

@@ -20,12 +20,12 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
 
             kunde.Mandant = _mandantMapper.MapToArray();
             
-            return (T) (object) kunde;
+            return (T) kunde;
         }
 
         public override T MapLazy()
         {
-            return (T) (object) new PersonalKunde();
+            return (T) new PersonalKunde();
         }
     }
 }

@@ -55,7 +55,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
                 bankverbindung.Kontoinhaber = string.Empty;
             }
 
-            return (T) (object) bankverbindung;
+            return (T) bankverbindung;
         }
     }
 }

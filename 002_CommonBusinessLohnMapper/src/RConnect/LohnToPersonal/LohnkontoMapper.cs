@@ -58,7 +58,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             arbeitnehmer.Gehaltsdaten = _gehaltsmodellErfassungMapper.MapToArray();
             arbeitnehmer.Kostenrechnung = _kostenrechnungMapper.Map();
 
-            return (T) (object) arbeitnehmer;
+            return (T) arbeitnehmer;
         }
 
         public override T MapLazy()
@@ -73,13 +73,13 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             arbeitnehmer.Austritt = PersonalVersion.Daten("Austritt").ToNullableDateTime(out isAustritt);
             arbeitnehmer.AustrittSpecified = isAustritt;
 
-            arbeitnehmer.Telefonnummer1 = PersonalVersion.Daten(string.Format("{0}#{1}", "TelefonNummer", 1));
-            arbeitnehmer.Telefonnummer2 = PersonalVersion.Daten(string.Format("{0}#{1}", "TelefonNummer", 2));
-            arbeitnehmer.Telefaxnummer = PersonalVersion.Daten(string.Format("{0}#{1}", "FaxNummer", 1));
-            arbeitnehmer.Mobil1 = PersonalVersion.Daten(string.Format("{0}#{1}", "MobiltelefonNummer", 1));
-            arbeitnehmer.Mobil2 = PersonalVersion.Daten(string.Format("{0}#{1}", "MobiltelefonNummer", 2));
-            arbeitnehmer.EMail1 = PersonalVersion.Daten(string.Format("{0}#{1}", "EmailAdresse", 1));
-            arbeitnehmer.EMail2 = PersonalVersion.Daten(string.Format("{0}#{1}", "EmailAdresse", 2));
+            arbeitnehmer.Telefonnummer1 = Daten("TelefonNummer", 1);
+            arbeitnehmer.Telefonnummer2 = Daten("TelefonNummer", 2);
+            arbeitnehmer.Telefaxnummer = Daten("FaxNummer", 1);
+            arbeitnehmer.Mobil1 = Daten("MobiltelefonNummer", 1);
+            arbeitnehmer.Mobil2 = Daten("MobiltelefonNummer", 2);
+            arbeitnehmer.EMail1 = Daten("EmailAdresse", 1);
+            arbeitnehmer.EMail2 = Daten("EmailAdresse", 2);
 
             bool staatsangeh;
             arbeitnehmer.Staatsangehoerigkeit = PersonalVersion.Daten("StaatsangehNr").ToEnumByXmlEnumAttribute<StaatsangehoerigkeitSType>(out staatsangeh);
@@ -149,7 +149,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             arbeitnehmer.Gehaltsmodell = PersonalVersion.IsKVPrivatVersichert() ? "&privateHealthInsurance=true" : "&privateHealthInsurance=false";
 
 
-            return (T) (object) arbeitnehmer;
+            return (T) arbeitnehmer;
         }
 
         internal PersonalKundeMandantArbeitnehmerLohnkonto[] MapToArray()

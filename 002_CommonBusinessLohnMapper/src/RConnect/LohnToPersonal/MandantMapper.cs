@@ -21,12 +21,12 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
 
             mandant.Arbeitnehmer = _arbeitnehmerMapper.MapToArray();
 
-            return (T) (object) mandant;
+            return (T) mandant;
         }
 
         public override T MapLazy()
         {
-            return (T) (object) new PersonalKundeMandant
+            return (T) new PersonalKundeMandant
                        {
                            Id = Mandant.MandantId.ToString(),
                            Mandantennummer = Mandant.MandantNr.ToString()

@@ -21,7 +21,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
         {
             bool isNamenszusatz;
             bool isVorsatzwort;
-            return (T) (object) new PersonalKundeMandantArbeitnehmerLohnkontoName
+            return (T) new PersonalKundeMandantArbeitnehmerLohnkontoName
             {
                 Familienname = PersonalVersion.Daten("Name"),
                 Vorname = PersonalVersion.Daten("Vorname"),

@@ -19,12 +19,12 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             var personal = (Personal)MapLazy();
 
             personal.Kunde = _kundeMapper.Map();
-            return (T) (object) personal;
+            return (T) personal;
         }
 
         public override T MapLazy()
         {
-            return (T) (object) new Personal();
+            return (T) new Personal();
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             bool isSbGueltigBis;
             bool isSbAusbildungsbeginn;
             bool isSbAusbildungsende;
-            return (T) (object) new PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung
+            return (T) new PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung
                        {
                            SbPersonengruppe = PersonalVersion.Daten("SchBePersgruppe").ToEnum<SBPersonengruppeSType>(out isSbPersonengruppe),
                            SbPersonengruppeSpecified = isSbPersonengruppe,

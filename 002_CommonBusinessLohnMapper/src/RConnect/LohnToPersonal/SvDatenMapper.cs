@@ -8,7 +8,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
 
     class SvDatenMapper<T> : LohnToPersonalMapper<T> where T : PersonalKundeMandantArbeitnehmerLohnkontoSvDaten
     {
-        private ArbeitslosenversicherungMapper<PersonalKundeMandantArbeitnehmerLohnkontoSvDatenArbeitslosenversicherung> _arbeitslosenversicherunggMapper;
+        private ArbeitslosenversicherungMapper<PersonalKundeMandantArbeitnehmerLohnkontoSvDatenArbeitslosenversicherung> _arbeitslosenversicherungMapper;
         private SvDatenKrankenkasseMapper<KasseCType> _krankenkasseMapper;
         private KrankenversicherungMapper<PersonalKundeMandantArbeitnehmerLohnkontoSvDatenKrankenversicherung> _krankenversicherungMapper;
         private PflegeversicherungMapper<PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung> _pflegeversicherungMapper;
@@ -21,7 +21,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             this._krankenversicherungMapper = new KrankenversicherungMapper<PersonalKundeMandantArbeitnehmerLohnkontoSvDatenKrankenversicherung>(mandant, personal, personalVersion, personalXsdDataProvider);
             this._pflegeversicherungMapper = new PflegeversicherungMapper<PersonalKundeMandantArbeitnehmerLohnkontoSvDatenPflegeversicherung>(mandant, personal, personalVersion, personalXsdDataProvider);
             this._rentenversicherungMapper = new RentenversicherungMapper<PersonalKundeMandantArbeitnehmerLohnkontoSvDatenRentenversicherung>(mandant, personal, personalVersion, personalXsdDataProvider);
-            this._arbeitslosenversicherunggMapper = new ArbeitslosenversicherungMapper<PersonalKundeMandantArbeitnehmerLohnkontoSvDatenArbeitslosenversicherung>(mandant, personal, personalVersion, personalXsdDataProvider);
+            this._arbeitslosenversicherungMapper = new ArbeitslosenversicherungMapper<PersonalKundeMandantArbeitnehmerLohnkontoSvDatenArbeitslosenversicherung>(mandant, personal, personalVersion, personalXsdDataProvider);
             this._krankenkasseMapper = new SvDatenKrankenkasseMapper<KasseCType>(mandant, personal, personalVersion, personalXsdDataProvider);
             this._versorgungswerkMapper = new SvDatenVersorgungswerkMapper<KasseCType>(mandant, personal, personalVersion, personalXsdDataProvider);
         }
@@ -32,7 +32,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
             svDaten.Krankenversicherung = this._krankenversicherungMapper.Map();
             svDaten.Pflegeversicherung = this._pflegeversicherungMapper.Map();
             svDaten.Rentenversicherung = this._rentenversicherungMapper.Map();
-            svDaten.Arbeitslosenversicherung = this._arbeitslosenversicherunggMapper.Map();
+            svDaten.Arbeitslosenversicherung = this._arbeitslosenversicherungMapper.Map();
             svDaten.Krankenkasse = this._krankenkasseMapper.Map();
             svDaten.Versorgungswerk = this._versorgungswerkMapper.Map();
 

@@ -23,7 +23,7 @@ namespace Common.Business.Lohn.Mapper.RConnect.LohnToPersonal
 
         public override T MapLazy()
         {
-            return (T) (object)  new BankverbindungCType
+            return (T) new BankverbindungCType
                                     {
                                         Bic = PersonalVersion.Daten(string.Format("{0}#{1}", "VWLSWIFTBIC", _position)),
                                         Iban = PersonalVersion.Daten(string.Format("{0}#{1}", "VWLIBAN", _position)).Replace(" ", string.Empty),
