@@ -28,28 +28,28 @@ internal class KrankenkasseMapper<T> : ModelsToPersonalMapper<T>
 
     public override T MapLazy()
     {
-        var personal = new KasseCType();
+        var krankenkasse = new KasseCType();
 
         MergeModel model = null;
 
         //
         // Betriebsnummer
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Betriebsnummer)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(krankenkasse.Betriebsnummer)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Betriebsnummer = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
+            krankenkasse.Betriebsnummer = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
             model = null;
         }
 
         //
         // Nummer
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Nummer)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(krankenkasse.Nummer)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Nummer = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
+            krankenkasse.Nummer = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
             model = null;
         }
 
-        return (T)(object)personal;
+        return (T)krankenkasse;
     }
 }

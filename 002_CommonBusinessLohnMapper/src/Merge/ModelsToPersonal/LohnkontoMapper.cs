@@ -59,7 +59,7 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
             result.Stundenlohn = _stundenlohnMapper.MapToArray();
             result.Kostenrechnung = _kostenrechnungMapper.Map();
 
-            return (T)(object)result;
+            return (T)result;
         }
 
         public override T MapLazy()
@@ -404,7 +404,7 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
 
             #endregion
 
-            return (T)(object)result;
+            return (T)result;
         }
 
         internal PersonalKundeMandantArbeitnehmerLohnkonto[] MapToArray()

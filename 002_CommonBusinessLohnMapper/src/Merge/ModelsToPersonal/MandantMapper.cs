@@ -26,7 +26,7 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
 
             result.Arbeitnehmer = _arbeitnehmerMapper.MapToArray();
 
-            return (T)(object)result;
+            return (T)result;
         }
 
         public override T MapLazy()
@@ -36,7 +36,7 @@ namespace Common.Business.Lohn.Mapper.Merge.ModelsToPersonal
                 Mandantennummer = _mandantenNr.ToString()
             };
 
-            return (T)(object)result;
+            return (T)result;
         }
 
         internal PersonalKundeMandant[] MapToArray()

@@ -28,98 +28,98 @@ internal class SchwerbehinderungMapper<T> : ModelsToPersonalMapper<T>
 
     public override T MapLazy()
     {
-        var personal = new PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung();
+        var schwerbehinderung = new PersonalKundeMandantArbeitnehmerLohnkontoSchwerbehinderung();
 
         MergeModel model = null;
 
         //
         // SbPersonengruppe
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.SbPersonengruppe)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(schwerbehinderung.SbPersonengruppe)))).SingleOrDefault();
         if (model != null)
         {
-            personal.SbPersonengruppe = GetEnumerationValue(model).ToEnum<SBPersonengruppeSType>(out var hasValue);
-            personal.SbPersonengruppeSpecified = hasValue;
+            schwerbehinderung.SbPersonengruppe = GetEnumerationValue(model).ToEnum<SBPersonengruppeSType>(out var hasValue);
+            schwerbehinderung.SbPersonengruppeSpecified = hasValue;
             model = null;
         }
 
         //
         // SbWochenarbeitszeit
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.SbWochenarbeitszeit)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(schwerbehinderung.SbWochenarbeitszeit)))).SingleOrDefault();
         if (model != null)
         {
-            personal.SbWochenarbeitszeit = GetEnumerationValue(model).ToEnum<SBWochenarbeitszeitSType>(out var hasValue);
-            personal.SbWochenarbeitszeitSpecified = hasValue;
+            schwerbehinderung.SbWochenarbeitszeit = GetEnumerationValue(model).ToEnum<SBWochenarbeitszeitSType>(out var hasValue);
+            schwerbehinderung.SbWochenarbeitszeitSpecified = hasValue;
             model = null;
         }
 
         //
         // Dienststelle
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Dienststelle)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(schwerbehinderung.Dienststelle)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Dienststelle = GetEnumerationValue(model).ToEnum<DienststelleSType>(out var hasValue);
-            personal.DienststelleSpecified = hasValue;
+            schwerbehinderung.Dienststelle = GetEnumerationValue(model).ToEnum<DienststelleSType>(out var hasValue);
+            schwerbehinderung.DienststelleSpecified = hasValue;
             model = null;
         }
 
         //
         // DienststelleSitz
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.DienststelleSitz)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(schwerbehinderung.DienststelleSitz)))).SingleOrDefault();
         if (model != null)
         {
-            personal.DienststelleSitz = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
+            schwerbehinderung.DienststelleSitz = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
             model = null;
         }
 
         //
         // Aktenzeichen
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Aktenzeichen)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(schwerbehinderung.Aktenzeichen)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Aktenzeichen = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
+            schwerbehinderung.Aktenzeichen = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
             model = null;
         }
 
         //
         // SbGueltigAb
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.SbGueltigAb)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(schwerbehinderung.SbGueltigAb)))).SingleOrDefault();
         if (model != null)
         {
-            personal.SbGueltigAb = model.ValueUse.ToNullableDateTime(out var hasValue);
-            personal.SbGueltigAbSpecified = hasValue;
+            schwerbehinderung.SbGueltigAb = model.ValueUse.ToNullableDateTime(out var hasValue);
+            schwerbehinderung.SbGueltigAbSpecified = hasValue;
             model = null;
         }
 
         //
         // SbGueltigBis
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.SbGueltigBis)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(schwerbehinderung.SbGueltigBis)))).SingleOrDefault();
         if (model != null)
         {
-            personal.SbGueltigBis = model.ValueUse.ToNullableDateTime(out var hasValue);
-            personal.SbGueltigBisSpecified = hasValue;
+            schwerbehinderung.SbGueltigBis = model.ValueUse.ToNullableDateTime(out var hasValue);
+            schwerbehinderung.SbGueltigBisSpecified = hasValue;
             model = null;
         }
 
         //
         // SbAusbildungsbeginn
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.SbAusbildungsbeginn)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(schwerbehinderung.SbAusbildungsbeginn)))).SingleOrDefault();
         if (model != null)
         {
-            personal.SbAusbildungsbeginn = model.ValueUse.ToNullableDateTime(out var hasValue);
-            personal.SbAusbildungsbeginnSpecified = hasValue;
+            schwerbehinderung.SbAusbildungsbeginn = model.ValueUse.ToNullableDateTime(out var hasValue);
+            schwerbehinderung.SbAusbildungsbeginnSpecified = hasValue;
             model = null;
         }
 
         //
         // SbAusbildungsende
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.SbAusbildungsende)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(schwerbehinderung.SbAusbildungsende)))).SingleOrDefault();
         if (model != null)
         {
-            personal.SbAusbildungsende = model.ValueUse.ToNullableDateTime(out var hasValue);
-            personal.SbAusbildungsendeSpecified = hasValue;
+            schwerbehinderung.SbAusbildungsende = model.ValueUse.ToNullableDateTime(out var hasValue);
+            schwerbehinderung.SbAusbildungsendeSpecified = hasValue;
             model = null;
         }
 
-        return (T)(object)personal;
+        return (T)schwerbehinderung;
     }
 }

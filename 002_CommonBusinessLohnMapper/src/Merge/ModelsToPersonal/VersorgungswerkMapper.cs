@@ -28,28 +28,28 @@ internal class VersorgungswerkMapper<T> : ModelsToPersonalMapper<T>
 
     public override T MapLazy()
     {
-        var personal = new KasseCType();
+        var versorgungswerk = new KasseCType();
 
         MergeModel model = null;
 
         //
         // Betriebsnummer
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Betriebsnummer)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(versorgungswerk.Betriebsnummer)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Betriebsnummer = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
+            versorgungswerk.Betriebsnummer = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
             model = null;
         }
 
         //
         // Nummer
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Nummer)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(versorgungswerk.Nummer)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Nummer = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
+            versorgungswerk.Nummer = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
             model = null;
         }
 
-        return (T)(object)personal;
+        return (T)versorgungswerk;
     }
 }

@@ -26,66 +26,66 @@ internal class Vwl3Mapper<T> : ModelsToPersonalMapper<T>
 
     public override T Map()
     {
-        var personal = (PersonalKundeMandantArbeitnehmerVwl3)(object)MapLazy();
-        personal.Bankverbindung = _bankverbindungMapper.Map();
+        var vwl = (PersonalKundeMandantArbeitnehmerVwl3)MapLazy();
+        vwl.Bankverbindung = _bankverbindungMapper.Map();
 
-        return (T)(object)personal;
+        return (T)vwl;
     }
 
     public override T MapLazy()
     {
-        var personal = new PersonalKundeMandantArbeitnehmerVwl3();
+        var vwl = new PersonalKundeMandantArbeitnehmerVwl3();
 
         MergeModel model = null;
 
         //
         // Empfaenger
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Empfaenger)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(vwl.Empfaenger)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Empfaenger = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
+            vwl.Empfaenger = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
             model = null;
         }
 
         //
         // Vertragsnummer
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Vertragsnummer)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(vwl.Vertragsnummer)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Vertragsnummer = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
+            vwl.Vertragsnummer = model.ValueUse.IsNullOrWhiteSpaceToEmpty();
             model = null;
         }
 
         //
         // Sparbetrag
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Sparbetrag)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(vwl.Sparbetrag)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Sparbetrag = model.ValueUse.ToNullableDecimal(out var hasValue);
-            personal.SparbetragSpecified = hasValue;
+            vwl.Sparbetrag = model.ValueUse.ToNullableDecimal(out var hasValue);
+            vwl.SparbetragSpecified = hasValue;
             model = null;
         }
 
         //
         // Zahlungsbeginn
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Zahlungsbeginn)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(vwl.Zahlungsbeginn)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Zahlungsbeginn = model.ValueUse.ToNullableDateTime(out var hasValue);
-            personal.ZahlungsbeginnSpecified = hasValue;
+            vwl.Zahlungsbeginn = model.ValueUse.ToNullableDateTime(out var hasValue);
+            vwl.ZahlungsbeginnSpecified = hasValue;
             model = null;
         }
 
         //
         // Zahlungsende
-        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(personal.Zahlungsende)))).SingleOrDefault();
+        model = Models.Where(p => p != null && p.Id.Equals(string.Format("{0}.{1}", ModelId, nameof(vwl.Zahlungsende)))).SingleOrDefault();
         if (model != null)
         {
-            personal.Zahlungsende = model.ValueUse.ToNullableDateTime(out var hasValue);
-            personal.ZahlungsendeSpecified = hasValue;
+            vwl.Zahlungsende = model.ValueUse.ToNullableDateTime(out var hasValue);
+            vwl.ZahlungsendeSpecified = hasValue;
             model = null;
         }
 
-        return (T)(object)personal;
+        return (T)vwl;
     }
 }
