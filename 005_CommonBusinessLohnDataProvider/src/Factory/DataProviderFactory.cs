@@ -13,7 +13,7 @@ namespace Common.Business.Lohn.Data.Provider.Factory
     {
         #region Fields
 
-        private static Object _LockObjecPortalMessageRConnectDataProvider = new Object();
+        private static Object _LockObjectPortalMessageRConnectDataProvider = new Object();
 
         private static Object _LockObjectLohnbaseXsdDataProvider = new Object();
 
@@ -284,7 +284,7 @@ namespace Common.Business.Lohn.Data.Provider.Factory
             String password,
             Boolean detectConnectionType)
         {
-            lock (_LockObjecPortalMessageRConnectDataProvider)
+            lock (_LockObjectPortalMessageRConnectDataProvider)
             {
                 return new PortalMessageRConnectDataProvider(
                     user,

@@ -267,7 +267,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                             }
 
                             ILohnFirma lohnFirma =
-                                lohnGlobal.GetLohnFirma((UInt32)mandantenNr);
+                                lohnGlobal.GetLohnFirma(mandantenNr);
 
                             if (lohnFirma != null)
                             {
@@ -609,7 +609,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
         }
 
         private RConnectDataContract.Kostenrechnung GetKostenrechnung(IBOLibrary boLibrary,
-            UInt32 mandantenNr, DateTime abrechnungsnMonat)
+            UInt32 mandantenNr, DateTime abrechnungsMonat)
         {
             RConnectDataContract.Kostenrechnung kostenrechnung
                 = new RConnectDataContract.Kostenrechnung();
@@ -678,7 +678,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                                 foreach (IKostenstelle kostenstelle in kostenstellen)
                                 {
                                     DateTime abgerechnetBis;
-                                    if (!kostenstelle.IsAbgerechnet(out abgerechnetBis) || abgerechnetBis > abrechnungsnMonat)
+                                    if (!kostenstelle.IsAbgerechnet(out abgerechnetBis) || abgerechnetBis > abrechnungsMonat)
                                     {
                                         if (!kostenstelle.Bereich)
                                             kostenstelleListValue.Add(Convert.ToInt32(kostenstelle.Nummer), kostenstelle.GetBezeichnung());
@@ -695,7 +695,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                                 foreach (IKostenstelle kostenstelle in ksVerwaltung)
                                 {
                                     DateTime abgerechnetBis;
-                                    if (!kostenstelle.IsAbgerechnet(out abgerechnetBis) || abgerechnetBis > abrechnungsnMonat)
+                                    if (!kostenstelle.IsAbgerechnet(out abgerechnetBis) || abgerechnetBis > abrechnungsMonat)
                                     {
                                         if (!kostenstelle.Bereich)
                                             kostentraegerListValue.Add(

@@ -66,7 +66,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
 
         #region Interface Implementations
 
-        #region IVerarPortalMessageRConnectProvider
+        #region IPortalMessageRConnectDataProvider
 
         /// <summary>
         ///     Schließen des Providers.
@@ -264,15 +264,15 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
         /// </returns>
         public Personal FindNeuenMitarbeiter(string directoryPath, string networkmemberId)
         {
-            var ret = (Personal)null;
+            Personal ret = null;
 
-            var str = ReadStruktur(directoryPath);
-            if (str != null
-                && str.Personalstamm != null
-                && str.Personalstamm.NeueMitarbeiter != null
-                && str.Personalstamm.NeueMitarbeiter.Length > 0)
+            var struktur = ReadStruktur(directoryPath);
+            if (struktur != null
+                && struktur.Personalstamm != null
+                && struktur.Personalstamm.NeueMitarbeiter != null
+                && struktur.Personalstamm.NeueMitarbeiter.Length > 0)
             {
-                foreach (var neuerMitarbeiter in str.Personalstamm.NeueMitarbeiter)
+                foreach (var neuerMitarbeiter in struktur.Personalstamm.NeueMitarbeiter)
                 {
                     var infoFilename = BuildPath(directoryPath, neuerMitarbeiter.Datei.Value);
                     if (!string.IsNullOrEmpty(infoFilename) && File.Exists(infoFilename))
@@ -318,9 +318,9 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                 return null;
             }
 
-            var bappDs = new DataSet("Set");
-            bappDs.ReadXml(path);
-            var bappDv = bappDs.Tables["Sofortmeldungen"].DefaultView;
+            var sofortmeldungenSet = new DataSet("Set");
+            sofortmeldungenSet.ReadXml(path);
+            var sofortmeldungenView = sofortmeldungenSet.Tables["Sofortmeldungen"].DefaultView;
             var id = pers.Kunde.Mandant[0].Arbeitnehmer[0].Id.ToUpper();
             var idbrace = string.Empty;
             if (id.StartsWith("{"))
@@ -331,9 +331,9 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
             {
                 idbrace = "{" + id + "}";
             }
-            bappDv.RowFilter = string.Format("ArbeitnehmerID = '{0}' or ArbeitnehmerID = '{1}'",
+            sofortmeldungenView.RowFilter = string.Format("ArbeitnehmerID = '{0}' or ArbeitnehmerID = '{1}'",
                 id.Replace("'", "''"), idbrace.Replace("'", "''"));
-            return bappDv.ToTable();
+            return sofortmeldungenView.ToTable();
         }
 
         /// <summary>
@@ -570,7 +570,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
                                                 (p.Status == FileProcessStatus.Complete || p.Status == FileProcessStatus.Error))
                                     .Count();
 
-            return (countAll == countCompleted) ? true : false;
+            return countAll == countCompleted;
         }
 
         /// <summary>
@@ -776,7 +776,7 @@ namespace Common.Business.Lohn.Data.Provider.RConnect
         /// <returns>
         ///     Liste von deserialisierten Objekten.
         /// </returns>
-        private IEnumerable<Struktur> ReadMessages(uint mandantenNr)
+        private IEnumerable<Struktur> ReadLohnvorerfassungen(uint mandantenNr)
         {
             return ReadMessages(mandantenNr, IsKanzlei, "Lohnvorerfassung", false);
         }

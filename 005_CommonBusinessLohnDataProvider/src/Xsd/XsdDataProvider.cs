@@ -239,11 +239,11 @@ namespace Common.Business.Lohn.Data.Provider.Xsd
 			{
 				var sourceAttribute = xElement.Attribute(XNameAttributeSource);
 				if (sourceAttribute != null && !string.IsNullOrWhiteSpace(sourceAttribute.Value))
-					appInfo.Source = sourceAttribute.Value.ToString();
+					appInfo.Source = sourceAttribute.Value;
 			}
 
 			if (!string.IsNullOrWhiteSpace(xElement.Value))
-				appInfo.Text = xElement.Value.ToString();
+				appInfo.Text = xElement.Value;
 
 			return appInfo;
 		}
