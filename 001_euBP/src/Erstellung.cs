@@ -222,7 +222,7 @@ namespace euBP
 								var filename = Path.Combine(_euBPBasePath, $"dsla-{_betriebsnummern[datei.Key]}-{_AnMin}.dat");
 								File.AppendAllText(filename, sbDsla.ToString());
 							}
-							personal.Dispose(); // Schlie Personal
+							personal.Dispose(); // Schließe Personal
 							an++;
 							if (an <= AnMax)
 								personal = personalListe.GetNext();
@@ -233,7 +233,7 @@ namespace euBP
 					lohnGlobal.Dispose();
 				}
 				context.Dispose();
-				iBOLibrary.Dispose(); // Schlie Mandanten
+				iBOLibrary.Dispose(); // Schließe Mandanten
 				iBOLibrary = null;
 
 				if(_krankenkassen.Count > 0)

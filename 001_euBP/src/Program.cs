@@ -20,28 +20,28 @@ namespace euBP
 
                 int i = 0;
 
-                string ObjID = (string)args[i++];
-                string lmoz = (string)args[i++];
-                if (bool.TryParse(lmoz, out _))
+                string logic = args[i++];
+                string nameDb = args[i++];
+                if (bool.TryParse(nameDb, out _))
                 {
-                    lmoz = string.Empty;
+                    nameDb = string.Empty;
                 }
-                uint rb_abrMonat = uint.Parse(args[i++]);
-                string[] periodeitems = ((string)args[i++]).Split(';');
-                int anzMonate = int.Parse(periodeitems[0]);
-                int startMonat = int.Parse(periodeitems[1]);
-                DateTime startMonatPeriode = DateTime.Parse((string)args[i++]);
-                DateTime endMonatPeriode = DateTime.Parse((string)args[i++]);
-                string abrtyp = (string)args[i++];
-                List<string> pkuser = ((string)args[i]).Split(';').ToList();
+                uint firmNr = uint.Parse(args[i++]);
+                string[] anBereich = args[i++].Split(';');
+                int anMin = int.Parse(anBereich[0]);
+                int anMax = int.Parse(anBereich[1]);
+                DateTime von = DateTime.Parse(args[i++]);
+                DateTime bis = DateTime.Parse(args[i++]);
+                string euBPBasePath = args[i++];
+                List<string> betriebsnummern = args[i].Split(';').ToList();
 
                 try
                 {
-                    Erstellung erstellung = new Erstellung(ObjID, lmoz, abrtyp, rb_abrMonat, anzMonate, startMonat, startMonatPeriode, endMonatPeriode, pkuser);
+                    Erstellung erstellung = new Erstellung(logic, nameDb, euBPBasePath, firmNr, anMin, anMax, von, bis, betriebsnummern);
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message + string.Join(";",periodeitems));
+                    MessageBox.Show(ex.Message + string.Join(";",anBereich));
                 }
 
             }
