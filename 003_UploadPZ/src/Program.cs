@@ -28,19 +28,19 @@ namespace UploadPZ
             if (args.Length >= 7)
             {
                 // Logging für Debug-Zwecke
-                bool protokoll_aktiv = IniAccess.GetLokalenWert("Debug", "ProtokollHybrid", 0, "todebug.ini", false) != 0;
-                string ini_dir_path = IniAccess.GetLokaleEinstellung("Early Access", "DatenUploadPfad", "", "todebug.ini", false);
-                if (string.IsNullOrWhiteSpace(ini_dir_path))
+                bool protokollAktiv = IniAccess.GetLokalenWert("Debug", "ProtokollHybrid", 0, "todebug.ini", false) != 0;
+                string iniDirPath = IniAccess.GetLokaleEinstellung("Early Access", "DatenUploadPfad", "", "todebug.ini", false);
+                if (string.IsNullOrWhiteSpace(iniDirPath))
                 {
-                    ini_dir_path = ConfigValues.GetConfigValue(KnownConfigElement.eApplicationPath);
-                    ini_dir_path = Path.Combine(ini_dir_path, "Daten");
+                    iniDirPath = ConfigValues.GetConfigValue(KnownConfigElement.eApplicationPath);
+                    iniDirPath = Path.Combine(iniDirPath, "Daten");
                 }
 
                 try
                 {
-                    if (protokoll_aktiv == true)
+                    if (protokollAktiv == true)
                     {
-                        string fullPath = Path.Combine(ini_dir_path, "UploadPZ.log");
+                        string fullPath = Path.Combine(iniDirPath, "UploadPZ.log");
                         File.AppendAllText(fullPath, Environment.NewLine);
                         foreach (string arg in args)
                         {
@@ -51,20 +51,20 @@ namespace UploadPZ
 
                     int ipos = 0;
 
-                    string _logicPath = args[ipos++];
-                    string _nameDB = args[ipos++];
-                    if (bool.TryParse(_nameDB, out _))
+                    string logicPath = args[ipos++];
+                    string nameDb = args[ipos++];
+                    if (bool.TryParse(nameDb, out _))
                     {
-                        _nameDB = string.Empty;
+                        nameDb = string.Empty;
                         ipos--;
                     }
 
-                    bool _protocolHybrid = bool.Parse(args[ipos++]);
+                    bool protocolHybrid = bool.Parse(args[ipos++]);
                     string startAction = args[ipos++];
-                    int _company = int.Parse(args[ipos++]);
-                    string _Transferdatensatz = args[ipos++];
+                    int company = int.Parse(args[ipos++]);
+                    string transferDatensatz = args[ipos++];
 
-                    using (var lohnGlobal = GetGlobalProjectData(_logicPath, _nameDB))
+                    using (var lohnGlobal = GetGlobalProjectData(logicPath, nameDb))
                     {
                         if (lohnGlobal != null)
                         {
@@ -72,29 +72,29 @@ namespace UploadPZ
                             {
                                 DateTime dateSince = DateTime.Parse(args[ipos++]);
                                 DateTime dateUntil = DateTime.Parse(args[ipos]);
-                                lohnGlobal.DoUploadHybrid(_company, _protocolHybrid, _Transferdatensatz, dateSince, dateUntil, "", true);
+                                lohnGlobal.DoUploadHybrid(company, protocolHybrid, transferDatensatz, dateSince, dateUntil, "", true);
                             }
                             else if (startAction == "partInitial")
                             {
                                 DateTime dateSince = DateTime.Parse(args[ipos++]);
                                 DateTime dateUntil = dateSince;
-                                string initalDblEntgelt = args[ipos++];
-                                bool initalDontCountAsPre = bool.Parse(args[ipos]);
+                                string initialEntgelt = args[ipos++];
+                                bool initialDontCountAsPre = bool.Parse(args[ipos]);
 
-                                lohnGlobal.DoUploadHybrid(_company, false, _Transferdatensatz, dateSince, dateUntil, initalDblEntgelt, initalDontCountAsPre);
+                                lohnGlobal.DoUploadHybrid(company, false, transferDatensatz, dateSince, dateUntil, initialEntgelt, initialDontCountAsPre);
                             }
                             else
                             {
                                 DateTime dateSince;
-                                string _pseudoNumber;
+                                string pseudoNumber;
 
                                 dateSince = DateTime.Parse(args[ipos++]);
-                                _pseudoNumber = args.Length > ipos ? args[ipos] : string.Empty;
+                                pseudoNumber = args.Length > ipos ? args[ipos] : string.Empty;
 
-                                lohnGlobal.DoUploadHybrid(_protocolHybrid, _company, _Transferdatensatz, dateSince, _pseudoNumber);
+                                lohnGlobal.DoUploadHybrid(protocolHybrid, company, transferDatensatz, dateSince, pseudoNumber);
                             }
                         }
-                    };
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -148,11 +148,11 @@ namespace UploadPZ
             }
 
             _context = _Lib.Lock();
-            ILohnGlobal _LohnGlobal = null;
+            ILohnGlobal lohnGlobal = null;
             try
             {
                 // Ohne Lohn wie bei einem Fehler: die Bibliothek wird unten freigegeben und ersetzt
-                _LohnGlobal = _Lib.GetGlobalProjectData(ProjektSachgebiet.Lohn, RCDefAction.NONE) as ILohnGlobal
+                lohnGlobal = _Lib.GetGlobalProjectData(ProjektSachgebiet.Lohn, RCDefAction.NONE) as ILohnGlobal
                     ?? throw new InvalidOperationException("Keine Lohn-Daten in der Bibliothek.");
             }
             catch (Exception)
@@ -168,7 +168,7 @@ namespace UploadPZ
                 _Lib = null;
             }
 
-            if (_Lib == null || _LohnGlobal == null)
+            if (_Lib == null || lohnGlobal == null)
             {
                 string installDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 _Lib = (IBOLibrary)Assembly
@@ -194,7 +194,7 @@ namespace UploadPZ
                 _context = _Lib.Lock();
                 try
                 {
-                    _LohnGlobal = (ILohnGlobal)Assembly
+                    lohnGlobal = (ILohnGlobal)Assembly
                         .LoadFrom(Path.Combine(installDir, "rconnect.lohn.dll"))
                         .CreateInstance("rconnectlohn.LohnGlobal");
                 }
@@ -205,7 +205,7 @@ namespace UploadPZ
                 }
             }
 
-            return _LohnGlobal;
+            return lohnGlobal;
         }
 
     }
